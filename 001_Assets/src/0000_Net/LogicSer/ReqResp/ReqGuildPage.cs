@@ -1,0 +1,18 @@
+using Serializer;
+namespace LogicSer
+{
+    public class ReqGuildPage : ISerializable
+    {
+        public void Serialize(BinaryWriter writer)
+        {
+        }
+
+        public void Deserialize(BinaryReader reader)
+        {
+        }
+
+        public void Detect(BinaryWriter writer)
+        {
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Serializer;
+namespace LogicSer
+{
+    ///<summary>
+    ///Boss页面
+    ///</summary> 
+    public class ResGuildBoss : ISerializable
+    {
+        public void Serialize(BinaryWriter writer)
+        {
+        }
+
+        public void Deserialize(BinaryReader reader)
+        {
+        }
+
+        public void Detect(BinaryWriter writer)
+        {
+        }
+    }
+}

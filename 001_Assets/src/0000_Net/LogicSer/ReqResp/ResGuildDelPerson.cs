@@ -1,0 +1,23 @@
+using Serializer;
+namespace LogicSer
+{
+    public class ResGuildDelPerson : ISerializable
+    {
+        public bool Succeed;
+
+        public void Serialize(BinaryWriter writer)
+        {
+            writer.WriteBool(Succeed);
+        }
+
+        public void Deserialize(BinaryReader reader)
+        {
+            Succeed = reader.ReadBool();
+        }
+
+        public void Detect(BinaryWriter writer)
+        {
+            writer.Detect(Succeed == false);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ActionController : MonoBehaviour
+{
+    private PlayerAnimationController weaopn;
+    private PlayerAnimationController role;
+    private PlayerAnimationController wing;
+
+    void Awake()
+    {
+
+    }
+    void Start()
+    {
+
+    }
+}

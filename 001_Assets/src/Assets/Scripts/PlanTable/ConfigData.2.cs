@@ -1,0 +1,12 @@
+namespace PlanTable
+{
+    partial class ConfigData
+    {
+
+        public ConfigData()
+        {
+        }
+
+
+    }
+}

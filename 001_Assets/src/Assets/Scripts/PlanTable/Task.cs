@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace PlanTable {
+	[System.Serializable]
+	public class Task : ConfigBase
+	{
+		public int TaskType;
+		public int Point;
+		public int Sign;
+		public int TaskRequire;
+		public long RequireCount;
+		public string TaskDes;
+		public List<string> RewardItem;
+		public string Icon;
+        public Task Clone()
+        {
+            return this.MemberwiseClone() as Task;
+        }
+    }
+}

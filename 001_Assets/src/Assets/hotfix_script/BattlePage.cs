@@ -1,0 +1,20 @@
+using DG.Tweening;
+using HotUpdate;
+using LogicSer;
+using Packet;
+using RpgCore;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+/// <summary>
+/// 挂机战斗面板
+/// </summary>
+public class BattlePage : MonoBehaviour
+{
+    private void Awake()
+    {
+        var instance = Utils.Find<BattleInstance>(transform, "battle");
+        instance.InitState(BattleType.MainBattle);
+    }
+
+}

@@ -1,0 +1,16 @@
+using Serializer;
+namespace LogicSer
+{
+    public class ReqEnterWorldBoss : ISerializable
+    {
+        public void Serialize(BinaryWriter writer)
+        {
+        }
+        public void Deserialize(BinaryReader reader)
+        {
+        }
+        public void Detect(BinaryWriter writer)
+        {
+        }
+    }
+}

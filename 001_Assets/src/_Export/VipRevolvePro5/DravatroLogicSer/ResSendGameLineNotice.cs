@@ -1,0 +1,19 @@
+using Serializer;
+
+namespace LogicSer
+{
+    public class ResSendGameLineNotice : ISerializable
+    {
+        public void Serialize(BinaryWriter writer)
+        {
+        }
+
+        public void Deserialize(BinaryReader reader)
+        {
+        }
+
+        public void Detect(BinaryWriter writer)
+        {
+        }
+    }
+}
