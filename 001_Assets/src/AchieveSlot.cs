@@ -3,7 +3,7 @@ using UnityEngine;
 using LogicSer;
 using UnityEngine.UI;
 using PlanTable;
-using ui;
+using Item = PlanTable.Item;
 
 public class AchieveSlot : MonoBehaviour
 {

@@ -328,7 +328,7 @@ public class ServerData
                 hasDrug = true;
             }
 
-            if (item.ChangeType == ChangeType.New)
+            if (item.ChangeType == ChangeType.Add)
             {
                 addList.Add(item);
             }

@@ -4,9 +4,8 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using LogicSer;
-using USocket.Messages;
 using PlanTable;
-using ui;
+using Item = PlanTable.Item;
 using Battle;
 
 public class Rebirth : MonoBehaviour
@@ -34,7 +33,7 @@ public class Rebirth : MonoBehaviour
                     List<Equip> gEquip = new List<Equip>();
                     foreach (Equip equip in list)
                     {
-                        if (equip.Index < 16)
+                        if ((int)equip.Index < 16)
                         {
                             gEquip.Add(equip);
                         }

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using PlanTable;
 using LogicSer;
-using ui;
 
 public class SevenDayPage : MonoBehaviour
 {

@@ -1,8 +1,6 @@
 using LogicSer;
-using Pangle;
-using PangleAudit;
 using PlanTable;
-using Scoket;
+using Item = LogicSer.Item;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using Main;
 using DG.Tweening;
 using Tencent.GDT;
 using UnityEngine;

@@ -31,7 +31,7 @@ namespace ILRuntimeAdapter
         public IEnumerator RunUpdate()
         {
          
-            var updateUrl = "203.0.113.10:8702/download/textMir";
+            var updateUrl = ServerConfig.Get("UpdateUrl");
             var assetBundleUpdate = new AssetBundleUpdate(updateUrl, Application.streamingAssetsPath);
             var progressImage = transform.Find("pgsDownloader/val").GetComponent<Image>();
             yield return assetBundleUpdate.Start(loadingItem =>

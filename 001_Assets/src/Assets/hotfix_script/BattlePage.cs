@@ -1,8 +1,5 @@
 using DG.Tweening;
-using HotUpdate;
 using LogicSer;
-using Packet;
-using RpgCore;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

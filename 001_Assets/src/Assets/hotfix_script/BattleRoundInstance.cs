@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using DG.Tweening;
 using LogicSer;
-using Packet;
-using Character.Pet;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -432,7 +430,7 @@ public class RoundBattleInstance : MonoBehaviour, Battle.BattleFunctionInterface
         var role = GetFromRolePool().GetComponent<Game.Role>();
         role.transform.localPosition = GetPostionByXY(roleInfo.Location.Convert());
         role.InitHUD(roleInfo, this);
-        if (!first && roleInfo.BattleKind.RoleKind == BattleRoleType.BATTLE_ROLE_TYPE_MON)
+        if (!first && roleInfo.BattleKind.RoleKind == RoleKind.RoleTypeMonster)
         {
             SkillHitEffect("瞬息移动", role.transform.localPosition);
         }

@@ -15,7 +15,7 @@ public class BattleInstance : MonoBehaviour, BattleFunctionInterface
     Queue<Transform> EffectPool = new Queue<Transform>();
     Vector2 startPoint;
     Vector2 gapSize;
-    public BattleType tp = BattleType.Field;
+    public BattleType tp = BattleType.MainBattle;
     public CampType mainRoleCamp = default;
 
     PlanTable.Instance _curMap = null;
@@ -204,7 +204,7 @@ public class BattleInstance : MonoBehaviour, BattleFunctionInterface
     {
         this.tp = tp;
         drugSound = gameObject.AddComponent<AudioSource>();
-        if (tp == BattleType.Field)
+        if (tp == BattleType.MainBattle)
         {
             roleBar = transform.Find<ProgressBar>("progressBar");
         }
@@ -278,7 +278,7 @@ public class BattleInstance : MonoBehaviour, BattleFunctionInterface
             foreach (var item in ServerData.GetRoleData().Package.Items
                          .OrderByDescending(c => Extend.ItemPoint(c)))
             {
-                if (item.ItemType == EquipType.ItemTypeSCROLL && this.tp == BattleType.Field)
+                if (item.ItemType == EquipType.ItemTypeSCROLL && this.tp == BattleType.MainBattle)
                 {
                     var conf = extendOfConfig.GetConfigById<PlanTable.Item>(item.ItemId);
                     if (conf != null && conf.Shape == "6")
@@ -435,7 +435,7 @@ public class BattleInstance : MonoBehaviour, BattleFunctionInterface
         this.recoverQueue.Clear();
         foreach (var role in new List<Game.Role>(RoleMap.Values))
         {
-            if (tp == BattleType.Field)
+            if (tp == BattleType.MainBattle)
             {
                 if (role.RoleUid() != ServerData.GetRoleUid() || all)
                 {
@@ -655,7 +655,7 @@ public class BattleInstance : MonoBehaviour, BattleFunctionInterface
             {
                 if ((d.Belong == ServerData.GetRoleUid() &&
                      tp == BattleType.InstanceBattle) ||
-                    tp == BattleType.Field)
+                    tp == BattleType.MainBattle)
                 {
                     DropFunc(d.ItemList);
                 }
@@ -679,7 +679,7 @@ public class BattleInstance : MonoBehaviour, BattleFunctionInterface
 
             if ((d.Belong == ServerData.GetRoleUid() &&
                  tp == BattleType.InstanceBattle) ||
-                tp == BattleType.Field)
+                tp == BattleType.MainBattle)
             {
                 DropFunc(d.ItemList);
             }
@@ -688,7 +688,7 @@ public class BattleInstance : MonoBehaviour, BattleFunctionInterface
 
             if (d.RoleUid == ServerData.GetRoleUid())
             {
-                if (tp == BattleType.Field)
+                if (tp == BattleType.MainBattle)
                 {
                     roleBar.Show(5, null, "角色复生");
                 }
@@ -744,8 +744,8 @@ public class BattleInstance : MonoBehaviour, BattleFunctionInterface
         obj.InitHUD(roleInfo, this);
         if (!first)
         {
-            if (tp != BattleType.Field &&
-                roleInfo.BattleKind.RoleKind == RoleKind.Normal)
+            if (tp != BattleType.MainBattle &&
+                roleInfo.BattleKind.RoleKind == RoleKind.RoleTypePerson)
             {
                 SkillHitEffect("瞬息移动", obj.transform.localPosition);
             }

@@ -2,9 +2,10 @@ using DG.Tweening;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using static LogicSer;
+using LogicSer;
 
 public class TipsNode : MonoBehaviour
 {

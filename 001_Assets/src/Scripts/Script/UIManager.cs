@@ -4,7 +4,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using static LogicSer;
+using LogicSer;
 using PlanTable;
 
 public class UIManager : MonoBehaviour
@@ -82,6 +82,8 @@ public class UIManager : MonoBehaviour
         DOTween.SetTweensCapacity(1000, 300); //DoTween初始长度,可自动增长
 
         taskHelper = this.gameObject.AddComponent<TaskHelper>();
+        chuanJia = gameObject.AddComponent<ChuanShanJiaAd>();
+        youliangHui = gameObject.AddComponent<VideoAd>();
 
         root = Instantiate(ResourcesLoader.LoadPrefab("root"), transform);
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using LogicSer;
 using PlanTable;
+using Item = LogicSer.Item;
 using UnityEngine;
 using UnityEngine.UI;
 

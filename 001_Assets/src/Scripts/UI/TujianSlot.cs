@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using LogicSer;
 using PlanTable;
+using Item = PlanTable.Item;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,7 @@
 using System;
 using LogicSer;
 using PlanTable;
+using Item = PlanTable.Item;
 using UnityEngine;
 using UnityEngine.UI;
 

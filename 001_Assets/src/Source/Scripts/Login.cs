@@ -42,7 +42,7 @@ public class Login : MonoBehaviour
 {
     void Awake()
     {
-        UIManager.SetUI(gameObject, UIManager.UIType.Login);
+        UIManager.SetUI(gameObject, UIManager.UIType.Login, false);
         AudioListener.volume = PlayerCache.HasKey("gameVolume") ? PlayerCache.RestoreInUnity<float>("gameVolume") : 1.0f;
 
         var prelogin = transform.Find("prelogin");

@@ -102,7 +102,7 @@ public class ChatService : MonoBehaviour
         if (string.IsNullOrEmpty(addr) || port == 0) return;
         net = SocketTcp.NewInstance(addr, port, transform, delegate
         {
-            Log.Error("聊天服登录成功");
+            LoggerHelper.Error("聊天服登录成功");
             net.SendDataToServer<ReqAssignToServer>(MsgId.AssignToServer, delegate (ReqAssignToServer req)
             {
                 req.UserId = ServerData.GetRoleData().UUID + "";

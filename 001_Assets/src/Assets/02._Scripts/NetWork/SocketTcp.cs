@@ -5,7 +5,6 @@ using System.Text;
 using System.Net.Sockets;
 using LogicSer;
 using Serializer;
-using Scoket;
 
 public class SocketTcp
 {

@@ -341,7 +341,7 @@ public static class Extend
 
     public static bool IsEquip(this LogicSer.Item item)
     {
-        return item.ItemType <= ItemType.EarringLeft;
+        return item.ItemType <= EquipType.ItemTypeRecoverRock;
     }
 
     public static int BattleCnt(this LogicSer.Attribute a)

@@ -9,6 +9,7 @@ using LogicSer;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using PlanTable;
+using Buff = LogicSer.Buff;
 
 namespace Game
 {
@@ -146,7 +147,7 @@ namespace Game
                 }
             }
 
-            if (info.RoleKind == RoleKind.RoleTypeUser)
+            if (info.RoleKind == RoleKind.RoleTypePerson)
             {
                 guildName.text = info.GuildName;
 
@@ -213,7 +214,7 @@ namespace Game
             {
                 if (roleNetBean != null)
                 {
-                    if (roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypeUser)
+                    if (roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypePerson)
                     {
                         ResourcesLoader.GetSound("传送地图", (AudioClip clip) => { PlaySound(clip); });
                         manager.SkillHitEffect("瞬息移动", transform.localPosition);
@@ -236,7 +237,7 @@ namespace Game
                 
                 if (roleNetBean != null)
                 {
-                    if (roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypeUser)
+                    if (roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypePerson)
                     {
                         PlaySound(ResourcesLoader.GetSound("杀别人"));
                     }

@@ -16,12 +16,13 @@ namespace PlanTable
         private static Dictionary<string, Item> itemNameMap = new Dictionary<string, Item>();
         static Dictionary<string, Monster> monsterMap = new Dictionary<string, Monster>();
 
-        internal static void Instance()
+        internal static ConfigManager Instance()
         {
             if (instace == null)
             {
                 instace = new ConfigManager();
             }
+            return instace;
         }
 
         static ConfigManager()

@@ -1,5 +1,6 @@
 using LogicSer;
 using PlanTable;
+using Item = LogicSer.Item;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

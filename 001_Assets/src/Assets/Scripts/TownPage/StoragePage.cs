@@ -33,7 +33,7 @@ public class StoragePage : MonoBehaviour {
 		var count = items.Count();
 		var index = 0;
 		foreach (var item in items) {
-			if (item.ItemType > LogicSer.ItemType.ExpPoition) continue;
+			if (item.ItemType > LogicSer.EquipType.ItemTypeExpBall) continue;
 			if (index >= packageContent.childCount) break;
 			var parent = packageContent.GetChild(index);
 			++index;

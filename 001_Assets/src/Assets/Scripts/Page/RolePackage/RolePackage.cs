@@ -3,7 +3,6 @@ using System;
 using LogicSer;
 using System.Linq;
 using UnityEngine;
-using Utility;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Mopsicus.InfiniteScroll;

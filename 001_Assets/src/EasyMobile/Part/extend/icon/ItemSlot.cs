@@ -47,7 +47,7 @@ public class ItemSlot : MonoBehaviour
         if (item == null || item.Count <= 0)
         {
             gameObject.SetActive(false);
-            Log.Error("item is null");
+            LoggerHelper.Error("item is null");
             return this;
         }
         this.thisItem = item;

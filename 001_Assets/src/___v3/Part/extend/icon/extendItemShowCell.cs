@@ -2,10 +2,8 @@ using LogicSer;
 using PlanTable;
 using System;
 using System.Collections.Generic;
-using Table;
 using UnityEngine;
 using UnityEngine.UI;
-using CSharpUtil;
 
 public static class extendItemShowCell
 {

@@ -1,5 +1,4 @@
 using System;
-using cfg;
 using Game;
 using LitJson;
 using DG.Tweening;

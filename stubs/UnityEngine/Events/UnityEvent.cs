@@ -1,0 +1,103 @@
+// Stand-in for UnityEngine.Events (UnityAction delegates, UnityEventBase, UnityEvent, UnityEvent<T0..T3>): listeners are held in a list and called in order on Invoke.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
+    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
+
+    [Serializable]
+    public abstract class UnityEventBase
+    {
+        readonly List<Delegate> m_Calls = new List<Delegate>();
+
+        protected void AddCall(Delegate call)
+        {
+            if (call != null)
+                m_Calls.Add(call);
+        }
+
+        protected void RemoveCall(Delegate call)
+        {
+            m_Calls.Remove(call);
+        }
+
+        // a copy, so a listener may add or remove listeners while the event runs
+        protected Delegate[] Calls()
+        {
+            return m_Calls.ToArray();
+        }
+
+        public void RemoveAllListeners()
+        {
+            m_Calls.Clear();
+        }
+
+        public int GetPersistentEventCount()
+        {
+            return 0;
+        }
+
+        // stand-in only: number of listeners added from code
+        public int listenerCount
+        {
+            get { return m_Calls.Count; }
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) { AddCall(call); }
+        public void RemoveListener(UnityAction call) { RemoveCall(call); }
+
+        public void Invoke()
+        {
+            foreach (var call in Calls())
+                ((UnityAction)call)();
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0> call) { RemoveCall(call); }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (var call in Calls())
+                ((UnityAction<T0>)call)(arg0);
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0, T1> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0, T1> call) { RemoveCall(call); }
+
+        public void Invoke(T0 arg0, T1 arg1)
+        {
+            foreach (var call in Calls())
+                ((UnityAction<T0, T1>)call)(arg0, arg1);
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0, T1, T2> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1, T2> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0, T1, T2> call) { RemoveCall(call); }
+
+        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
+        {
+            foreach (var call in Calls())
+                ((UnityAction<T0, T1, T2>)call)(arg0, arg1, arg2);
+        }
+    }
+}
