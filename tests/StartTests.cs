@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -33,11 +34,18 @@ public static class Programs
         return p;
     }
 
-    // the GameServer stand-in serving build/StreamingAssets; returns once it says it is ready
-    public static Process StartServer()
+    // the GameServer stand-in serving build/StreamingAssets; returns once it says it is ready. Extra settings lines
+    // (e.g. "NewRoleLevel=45", "NewRoleItems=2#2000") go to a copy of ServerConfig.txt given to it.
+    public static Process StartServer(params string[] settings)
     {
-        var server = Start(Build("GameServer/GameServer.exe"),
-            "\"" + Build("StreamingAssets/ServerConfig.txt") + "\" \"" + Build("StreamingAssets") + "\"");
+        string config = Build("StreamingAssets/ServerConfig.txt");
+        if (settings.Length > 0)
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "ServerConfig-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(copy, File.ReadAllLines(config).Concat(settings));
+            config = copy;
+        }
+        var server = Start(Build("GameServer/GameServer.exe"), "\"" + config + "\" \"" + Build("StreamingAssets") + "\"");
         var ready = new ManualResetEvent(false);
         server.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains("GameServer ready")) ready.Set(); };
         server.ErrorDataReceived += (s, e) => { };
@@ -61,6 +69,25 @@ public static class Programs
         string data = NewDataDir();
         try { return RunPlayer(data, commands); }
         finally { try { Directory.Delete(data, true); } catch (IOException) { } }
+    }
+
+    public const string LoginPage = "Canvas/UIManager/login(Clone)";
+
+    // player lines: register ACCOUNT (password = ACCOUNT), log in, choose the server and start (LogIn), then create the
+    // role named ACCOUNT (≤5 characters, unique per server), wait for loadAllPage and close the offline-reward window
+    public static string[] EnterGame(string account)
+    {
+        return new[] { "wait 4", "click " + LoginPage + "/prelogin/regiterBtn", "type " + LoginPage + "/assign/account " + account,
+            "type " + LoginPage + "/assign/pwd1 " + account, "click " + LoginPage + "/assign/btn", "wait 1",
+            "click Canvas/UIManager/tipPage(Clone)/window/confirmBtn" }
+            .Concat(LogIn()).Concat(new[] { "type Canvas/createRole(Clone)/name " + account, "click Canvas/createRole(Clone)/btn",
+            "wait 4", "click Canvas/UIManager/tipPage(Clone)/window/confirmBtn" }).ToArray();
+    }
+
+    // player lines: log in with the account and password in the login fields, choose the server and start
+    public static string[] LogIn()
+    {
+        return new[] { "click " + LoginPage + "/prelogin/loginBtn", "wait 1", "click " + LoginPage + "/serverList/startBtn", "wait 2" };
     }
 
     public static string RunPlayer(string data, params string[] commands)

@@ -40,7 +40,7 @@ public class WearingEquip : MonoBehaviour
         foreach (var val in equipIndexMap.Values)
         {
             var a = (Component)val;
-            a.transform.Find("itemSlot")?.gameObject.SetActive(false);
+            a.GetComponentInChildren<ItemSlot>(true)?.gameObject.SetActive(false);
             a.transform.Find("Text")?.gameObject.SetActive(true);
         }
     }
@@ -78,7 +78,7 @@ public class WearingEquip : MonoBehaviour
             if (equipIndexMap.TryGetValue(equipmen.Index, out var val))
             {
                 val.transform.Find("Text").gameObject.SetActive(false);
-                var t1 = val.transform.Find("itemSlot");
+                var t1 = val.GetComponentInChildren<ItemSlot>(true)?.transform;
                 if (t1 == null)
                 {
                     t1 = UnityEngine.Object.Instantiate(ResourcesLoader.getItemSlotPrefab(), val.transform);

@@ -1,4 +1,4 @@
-// Stand-in for the Pangle (穿山甲, ByteDance.Union) Unity SDK: PangleBase.InitializeSDK, SDK.CreateAdNative, AdSlot.Builder, AdNative.LoadRewardVideoAd, RewardVideoAd and its listeners.
+// Stand-in for the Pangle (穿山甲, ByteDance.Union) Unity SDK: PangleBase.InitializeSDK, SDK.CreateAdNative, AdSlot.Builder, AdNative.LoadRewardVideoAd, RewardVideoAd and its listeners (only the members the project uses).
 // The reward video always loads and plays to the end: LoadRewardVideoAd -> OnRewardVideoAdLoad, OnRewardVideoCached; ShowRewardVideoAd -> OnAdShow, OnVideoComplete, OnRewardVerify(true...), OnAdClose (next frame).
 using System;
 using AdSdkStandIn;
@@ -15,7 +15,7 @@ public class PangleBase
 
 namespace ByteDance.Union
 {
-    public enum AdOrientation { Vertical = 1, Horizontal = 2 }
+    public enum AdOrientation { Vertical = 1 }
 
     public interface IRewardVideoAdListener
     {
@@ -35,38 +35,24 @@ namespace ByteDance.Union
         void OnRewardVerify(bool rewardVerify, int rewardAmount, string rewardName);
     }
 
+    // named by the project's ILRuntime adaptors only
     public interface IAppDownloadListener
     {
-        void OnIdle();
-        void OnDownloadActive(long totalBytes, long currBytes, string fileName, string appName);
-        void OnDownloadPaused(long totalBytes, long currBytes, string fileName, string appName);
-        void OnDownloadFailed(long totalBytes, long currBytes, string fileName, string appName);
-        void OnDownloadFinished(long totalBytes, string fileName, string appName);
-        void OnInstalled(string fileName, string appName);
     }
 
     public sealed class AdSlot
     {
-        public string CodeId { get; private set; }
-        public string RewardName { get; private set; }
-        public int RewardAmount { get; private set; }
-        public string UserId { get; private set; }
-        public string MediaExtra { get; private set; }
-        public AdOrientation Orientation { get; private set; }
+        internal string RewardName;
+        internal int RewardAmount;
 
         public sealed class Builder
         {
             readonly AdSlot slot = new AdSlot();
 
-            public Builder SetCodeId(string codeId) { slot.CodeId = codeId; return this; }
-            public Builder SetSupportDeepLink(bool support) { return this; }
-            public Builder SetImageAcceptedSize(int width, int height) { return this; }
-            public Builder SetAdCount(int count) { return this; }
+            public Builder SetCodeId(string codeId) { return this; }
             public Builder SetRewardName(string name) { slot.RewardName = name; return this; }
             public Builder SetRewardAmount(int amount) { slot.RewardAmount = amount; return this; }
-            public Builder SetUserID(string id) { slot.UserId = id; return this; }
-            public Builder SetMediaExtra(string extra) { slot.MediaExtra = extra; return this; }
-            public Builder SetOrientation(AdOrientation orientation) { slot.Orientation = orientation; return this; }
+            public Builder SetOrientation(AdOrientation orientation) { return this; }
             public AdSlot Build() { return slot; }
         }
     }
@@ -108,10 +94,6 @@ namespace ByteDance.Union
         public void SetRewardAdInteractionListener(IRewardAdInteractionListener listener)
         {
             this.listener = listener;
-        }
-
-        public void SetDownloadListener(IAppDownloadListener listener)
-        {
         }
 
         public void ShowRewardVideoAd()

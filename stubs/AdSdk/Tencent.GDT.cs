@@ -1,4 +1,4 @@
-// Stand-in for the Tencent GDT (优量汇) Unity SDK: GDTSDKManager, RewardVideoAd, IRewardVideoAdListener, AdError.
+// Stand-in for the Tencent GDT (优量汇) Unity SDK: GDTSDKManager, RewardVideoAd, IRewardVideoAdListener, AdError (only the members the project uses).
 // The reward video always loads and plays to the end: LoadAd -> OnAdLoaded, OnVideoCached; ShowAD -> OnAdShown, OnAdExposured, OnVideoStarted, OnVideoCompleted, OnRewarded, OnAdClosed (next frame).
 using System.Collections.Generic;
 using AdSdkStandIn;
@@ -7,11 +7,8 @@ namespace Tencent.GDT
 {
     public static class GDTSDKManager
     {
-        public static string AppId { get; private set; }
-
         public static void Init(string appId)
         {
-            AppId = appId;
         }
     }
 
@@ -56,16 +53,12 @@ namespace Tencent.GDT
 
     public class RewardVideoAd
     {
-        readonly string placementId;
         IRewardVideoAdListener listener;
         bool loaded;
 
         public RewardVideoAd(string placementId)
         {
-            this.placementId = placementId;
         }
-
-        public bool VideoMuted { get; private set; }
 
         public void SetListener(IRewardVideoAdListener listener)
         {
@@ -74,7 +67,6 @@ namespace Tencent.GDT
 
         public void SetVideoMuted(bool muted)
         {
-            VideoMuted = muted;
         }
 
         public void LoadAd()
@@ -105,7 +97,7 @@ namespace Tencent.GDT
                 listener.OnAdExposured();
                 listener.OnVideoStarted();
                 listener.OnVideoCompleted();
-                listener.OnRewarded(new Dictionary<string, string> { { "placementId", placementId } });
+                listener.OnRewarded(new Dictionary<string, string>());
                 listener.OnRewarded();
                 listener.OnAdClosed();
             });

@@ -21,6 +21,15 @@ namespace GameServer
             Handle<ReqEquipCollectionInfo>(MsgId.EquipCollectionInfo, EquipCollectionInfo);
             Handle<ReqMailList>(MsgId.MailList, MailList);
             Handle<ReqGameInstanceData>(MsgId.GameInstanceData, GameInstanceData);
+            RegisterGuild();
+            RegisterOption();
+            RegisterTrade();
+            RegisterCombine();
+            RegisterGamePlay();
+            RegisterRole();
+            RegisterIdleBattle();
+            RegisterTown();
+            RegisterLobby();
         }
 
         // A request of a player whose role exists: the handler returns the response, sent back under the same id
@@ -98,6 +107,8 @@ namespace GameServer
                 }
             }
             s.Role.Info = NewRoleInfo(req.Name);
+            GiveStartingBag(s.Role);
+            world.SeedNewRole(s.Role.Info);
             s.Role.LastOnline = World.NowSeconds();
             s.Role.Mails.Add(new Mail()
             {
@@ -119,6 +130,7 @@ namespace GameServer
                 Name = name,
                 MapId = 1,
                 UnlockMap = 1,
+                WorldBossBattleTime = 3,
                 ServerName = world.ServerName,
                 ServerTime = World.NowSeconds(),
                 Package = new Package()
@@ -138,6 +150,7 @@ namespace GameServer
 
         private ISerializable EnterGame(Session s, Role role, ReqEnterGame req)
         {
+            EnteredGame(s, role);
             return new ResEnterGame();
         }
 
@@ -166,6 +179,7 @@ namespace GameServer
 
         private ISerializable GameInstanceData(Session s, Role role, ReqGameInstanceData req)
         {
+            InstanceLines(role);
             return new ResGameInstanceData() { InstanceList = role.Instances, WorldPoint = role.WorldPoint };
         }
     }

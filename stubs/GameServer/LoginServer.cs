@@ -31,6 +31,7 @@ namespace GameServer
                 return;
             }
             world.Accounts[req.Account] = req.Pwd;
+            Log("registered: " + req.Account);
             s.Send(MsgId.RegisterNewUser, new ResRegisterNewUser() { Succeed = true });
         }
 
@@ -38,9 +39,11 @@ namespace GameServer
         {
             if (req.Account == null || !world.Accounts.TryGetValue(req.Account, out string pwd) || pwd != req.Pwd)
             {
+                Log("login refused: " + req.Account);
                 s.Error(MsgId.LoginToSer, "账号或密码错误", 1);
                 return;
             }
+            Log("login: " + req.Account);
             s.Account = req.Account;
             s.Send(MsgId.LoginToSer, new ResLoginToSer() { ServerList = ServerList(req.Account) });
         }

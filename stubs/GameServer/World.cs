@@ -5,7 +5,7 @@ using LogicSer;
 
 namespace GameServer
 {
-    public class World
+    public partial class World
     {
         public readonly object Sync = new object();
         public readonly Dictionary<string, string> Settings;
@@ -45,7 +45,7 @@ namespace GameServer
     }
 
     // One player's role on the logic server; Info is null until the role is created.
-    public class Role
+    public partial class Role
     {
         public string Account;
         public AccountInfo Info;

@@ -34,6 +34,18 @@ static class Player
         Application.streamingAssetsPath = StreamingAssets;
         Application.persistentDataPath = Path.GetFullPath(data);
 
+        // ILRuntime's GetComponent of a hot-fix type: a host that has not woken yet makes its instance then (its Awake, which
+        // finds ILInstance set, comes when its object is first active), so pages may use row components before they wake
+        Engine.ResolveComponent = (go, type) =>
+        {
+            foreach (var host in go.GetComponents<ILRuntimeAdapter.ILRuntimeMonoBehaviour>())
+                if (host.ILInstance == null && host.Name == type.FullName)
+                {
+                    host.ILInstance = ILRuntimeAdapter.ILRuntimeScript.GetType(host.Name).Instantiate(true, host, false);
+                    return host.ILInstance.CLRInstance as Component;
+                }
+            return null;
+        };
         Engine.RegisterScene(0, "Update", () => Spawn("Update", null, ".|" + typeof(ILRuntimeAdapter.ScriptLoader).FullName + "|"));
         Engine.RegisterScene(1, "Game", () =>
         {
@@ -115,7 +127,7 @@ static class Player
             case "click":
             case "type":
             case "show":
-                var go = Engine.FindPath(path);
+                var go = Find(path);
                 if (go == null)
                 {
                     Console.WriteLine("not found: " + path);
@@ -130,6 +142,23 @@ static class Player
                 Console.WriteLine("unknown command: " + cmd + " (click PATH, type PATH TEXT, show PATH, wait SECONDS, quit)");
                 return true;
         }
+    }
+
+    // a PATH segment NAME#N is the N-th (from 0) child called NAME, e.g. rows cloned from one template: row(Clone)#2
+    static GameObject Find(string path)
+    {
+        var segs = path.Split('/');
+        int i = Array.FindIndex(segs, seg => seg.Contains("#"));
+        if (i <= 0)
+            return Engine.FindPath(path);
+        var go = Engine.FindPath(string.Join("/", segs, 0, i));
+        for (; go != null && i < segs.Length; i++)
+        {
+            var parts = segs[i].Split('#');
+            int n = parts.Length > 1 ? int.Parse(parts[1]) : 0;
+            go = go.transform.Cast<Transform>().Where(c => c.name == parts[0]).Skip(n).Select(c => c.gameObject).FirstOrDefault();
+        }
+        return go;
     }
 
     static void Show(Transform t, string path)

@@ -18,6 +18,10 @@ namespace UnityEngine
         static AsyncOperation s_PendingSceneOp;
         static bool s_InEndOfFrame;
 
+        /// <summary>Stand-in hook, set by the player: makes a missing component of a scene object when the object holds what
+        /// makes it (ILRuntime: the hot-fix component of a host that has not woken yet). Used by GetComponent.</summary>
+        public static Func<GameObject, Type, Component> ResolveComponent;
+
         /// <summary>Set by Application.Quit().</summary>
         public static bool QuitRequested { get; internal set; }
 
@@ -73,8 +77,8 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>Like GameObject.Find("a/b/c") but also reaches inactive objects.</summary>
-        public static GameObject FindPath(string path) { return FindGlobal(path, true); }
+        /// <summary>Like GameObject.Find("a/b/c") but also reaches inactive objects (an active match comes first).</summary>
+        public static GameObject FindPath(string path) { return FindGlobal(path, false) ?? FindGlobal(path, true); }
 
         // ---------------- components & lifecycle ----------------
         internal static Component AddComponent(GameObject go, Type type, bool hosted)

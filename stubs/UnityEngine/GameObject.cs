@@ -102,6 +102,7 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             Component c = Find(type);
+            if (ReferenceEquals(c, null) && InScene && Engine.ResolveComponent != null) c = Engine.ResolveComponent(this, type);
             if (ReferenceEquals(c, null) && Engine.IsAutoControl(type)) c = AddComponent(type);
             return c;
         }

@@ -49,7 +49,7 @@ public class OptionPage : MonoBehaviour
             {
                 LogicService.GetInstance().net.SendAndListen<ReqBattleQuickDrug, ResBattleQuickDrug>(MsgId.BattleQuickDrug, (req) =>
                 {
-                    req.ItemUid = hpItemId;
+                    req.ItemUid = ServerData.GetItemByItemId(hpItemId)[0].ItemUUID;
                     req.Tp = BattleType.InstanceBattle;
                 }, (res) =>
                 {
@@ -75,7 +75,7 @@ public class OptionPage : MonoBehaviour
             {
                 LogicService.GetInstance().net.SendAndListen<ReqBattleQuickDrug, ResBattleQuickDrug>(MsgId.BattleQuickDrug, (req) =>
                 {
-                    req.ItemUid = hpItemId;
+                    req.ItemUid = ServerData.GetItemByItemId(hpItemId)[0].ItemUUID;
                     req.Tp = BattleType.MainBattle;
                 }, (res) =>
                 {
@@ -100,7 +100,7 @@ public class OptionPage : MonoBehaviour
             {
                 LogicService.GetInstance().net.SendAndListen<ReqBattleQuickDrug, ResBattleQuickDrug>(MsgId.BattleQuickDrug, (req) =>
                 {
-                    req.ItemUid = mpItemId;
+                    req.ItemUid = ServerData.GetItemByItemId(mpItemId)[0].ItemUUID;
                     req.Tp = BattleType.InstanceBattle;
                 }, (res) =>
                 {
@@ -125,7 +125,7 @@ public class OptionPage : MonoBehaviour
             {
                 LogicService.GetInstance().net.SendAndListen<ReqBattleQuickDrug, ResBattleQuickDrug>(MsgId.BattleQuickDrug, (req) =>
                 {
-                    req.ItemUid = mpItemId;
+                    req.ItemUid = ServerData.GetItemByItemId(mpItemId)[0].ItemUUID;
                     req.Tp = BattleType.MainBattle;
                 }, (res) =>
                 {

@@ -241,7 +241,13 @@ namespace UnityEngine.UI
         OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
         public Text textComponent { get; set; }
-        public Graphic placeholder { get; set; }
+        Graphic m_Placeholder;
+        // like Unity's default InputField: the placeholder is its child "Placeholder" (a Text) unless set
+        public Graphic placeholder
+        {
+            get { return m_Placeholder ?? (m_Placeholder = transform.Find("Placeholder").GetComponent<Text>()); }
+            set { m_Placeholder = value; }
+        }
         public int characterLimit { get; set; }
         public ContentType contentType { get; set; }
         public LineType lineType { get; set; }

@@ -76,6 +76,7 @@ public class CombinePage : MonoBehaviour
     private void LoadPackage()
     {
         var view = transform.Find("store/storeList/Viewport/Content");
+        view.CloseAllChild();
 
         int slot = 0;
         foreach (var item in ServerData.GetRoleData().Package.Items) {

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class BattlePage : MonoBehaviour
 {
-    private void Awake()
+    private void Start()
     {
         var instance = Utils.Find<BattleInstance>(transform, "battle");
         instance.InitState(BattleType.MainBattle);

@@ -96,6 +96,7 @@ public class ItemShowCell : MonoBehaviour
     //显示一个装备信息
     private void OnEnable()
     {
+        if (equip == null) return;
         var item = extendOfConfig.GetConfigById<PlanTable.Item>(equip.ItemId);
         var txt = item.Name;
         if (equip.Level > 0)

@@ -244,6 +244,7 @@ public class UIManager : MonoBehaviour
         ResourcesLoader.LoadPrefab("battle/battlePage", ui =>
         {
             SetUI(Instantiate(ui, uiGroup), UIType.BattlePage, false);
+            OpenPanel(UIType.ChatPageBattle);
            var toggle= Utils.Find<Toggle>(btnGroup, "battleBtn");
             EventManager.Add(EventManager.EType.NewChat, () =>
             {

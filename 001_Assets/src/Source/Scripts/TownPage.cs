@@ -23,6 +23,7 @@ public class TownPage : MonoBehaviour
                 mailToggleBtn.SetRedDotOff();
             }
         });
+        gameObject.SetActive(false);
     }
     private void OnEnable()
     {

@@ -44,7 +44,7 @@ public class EquipRefine : MonoBehaviour {
 	private void FlashPage() {
 		foreach (var equip in ServerData.GetRoleData().Equip) {
 			if (equipIndexMap.TryGetValue(equip.Index, out var pos)) {
-				var itemSlot = pos.Find("itemSlot");
+				var itemSlot = pos.childCount > 0 ? pos.GetChild(0) : null;
 				if (itemSlot == null)
 					itemSlot = Instantiate(ResourcesLoader.getItemSlotPrefab(), pos);
 				var com = itemSlot.GetComponent<ItemSlot>();

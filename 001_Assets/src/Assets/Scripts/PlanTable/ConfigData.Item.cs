@@ -264,6 +264,7 @@ namespace PlanTable
 				{1327, new Item{Id=1327, Name="荣誉礼包(小)", StdMode=31, Shape="", Looks="1327", Amplification=new List<string>{}, Attribute=new List<string>{}, Star=3, Desc="荣誉礼包(小)", Price=40, ShopMinPrice=20}},
 				{1328, new Item{Id=1328, Name="荣誉礼包(大)", StdMode=31, Shape="", Looks="1328", Amplification=new List<string>{}, Attribute=new List<string>{}, Star=4, Desc="荣誉礼包(大)", Price=50, ShopMinPrice=25}},
 			};
+			foreach (Item item in dict.Values) item.Shop = item.ShopMinPrice > 0; // 有交易所最低价的道具可上架交易
 			classDataMap.Add("Item", dict);
 		}
 	}

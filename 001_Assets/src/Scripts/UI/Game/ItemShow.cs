@@ -7,7 +7,7 @@ public class ItemShow : MonoBehaviour
     private static ItemShow instance;
     private Transform content;
 
-    private void Awake()
+    private void Start()
     {
         instance = this;
         Utils.Btn(transform.Find("bgMask"), () =>

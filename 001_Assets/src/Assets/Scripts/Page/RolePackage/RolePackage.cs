@@ -407,10 +407,10 @@ public class RolePackage: MonoBehaviour {
                         }
                         if (exp != role.ExpRateNum) {   //非同种经验道具，重置
                             role.LeftDoubleTime = UtilsExtend.CurTimeOfSeconds();
-                            role.LeftDoubleTime += day * useCnt;
+                            role.LeftDoubleTime += day * Utils.OneDaySec * useCnt;
                         }
                         else {
-                            role.LeftDoubleTime += day * useCnt;
+                            role.LeftDoubleTime += day * Utils.OneDaySec * useCnt;
                         }
                         role.ExpRateNum = exp;
                         break;

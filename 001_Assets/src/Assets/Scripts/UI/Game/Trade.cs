@@ -130,6 +130,7 @@ public class Trade : MonoBehaviour
     IEnumerator LoadAllSellingList()
     {
         bool close = false;
+        UtilsExtend.CloseAllChild(itemContent);
         int index = 0;
         for (int i = 0, cnt = shopList.List.Count; i < cnt; i++)
         {
@@ -202,6 +203,7 @@ public class Trade : MonoBehaviour
         net.SendAndListen<ReqShowSelfSellItem, ResShowSelfSellItem>(MsgId.ShowSelfSellItem, (ResShowSelfSellItem res) =>
         {
             bool close = false;
+            UtilsExtend.CloseAllChild(itemContent);
             int index = 0;
             res.List.Each((SellBean bean) =>
             {
@@ -260,6 +262,7 @@ public class Trade : MonoBehaviour
         net.SendAndListen<ReqShopShowSelfHistory, ResShopShowSelfHistory>(MsgId.ShopShowSelfHistory, (ResShopShowSelfHistory res) =>
         {
             bool close = false;
+            UtilsExtend.CloseAllChild(itemContent);
             int index = 0;
             foreach (var bean in res.List)
             {
@@ -299,6 +302,7 @@ public class Trade : MonoBehaviour
     void LoadMyPackage()
     {
         bool close = false;
+        UtilsExtend.CloseAllChild(itemContent);
         int index = 0;
         ServerData.AllPackageItem((Item item) =>
         {

@@ -63,10 +63,15 @@ public class Guild : MonoBehaviour
             guildMemberPage.Find("mainPage").gameObject.SetActive(isOn);
         });
 
-        var actpage = Utils.Find<InstancePage>(guildMemberPage, "instancePage");
-        actpage.instanceType = 1;
         Utils.Find<Toggle>(btngroup, "actBtn").onValueChanged.AddListener(
-            isOn => { actpage.gameObject.SetActive(isOn); });
+            isOn =>
+            {
+                // the page gets its component in its own Awake, after this one's: found here, and shown anew as the guild's
+                var actpage = Utils.Find<InstancePage>(guildMemberPage, "instancePage");
+                actpage.gameObject.SetActive(false);
+                actpage.instanceType = 1;
+                actpage.gameObject.SetActive(isOn);
+            });
 
         Utils.Btn(guildMemberPage.Find("mainPage/sign"), () =>
         {

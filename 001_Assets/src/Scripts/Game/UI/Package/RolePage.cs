@@ -5,7 +5,7 @@ public class RolePage : MonoBehaviour
     private RolePackage packageData;
     private RoleState statePage;
 
-    void Awake()
+    void Start()
     {
         var page = transform.Find("page");
         equipPage = page.Find<WearingEquip>("roleWearing");

@@ -24,7 +24,7 @@ public class SuitPage : MonoBehaviour
     {
         foreach (var item in equipIndexMap)
         {
-            item.Value.transform.Find("itemSlot")?.gameObject.SetActive(false);
+            item.Value.GetComponentInChildren<ItemSlot>(true)?.gameObject.SetActive(false);
             item.Value.transform.Find("Text").gameObject.SetActive(true);
         }
     }
@@ -55,7 +55,7 @@ public class SuitPage : MonoBehaviour
             if (equipIndexMap.TryGetValue(e.Index, out var css))
             {
                 css.transform.Find("Text").gameObject.SetActive(false);
-                var itemSlotT = css.transform.Find("itemSlot");
+                var itemSlotT = css.GetComponentInChildren<ItemSlot>(true)?.transform;
                 if (itemSlotT == null)
                 {
                     itemSlotT = GameObject.Instantiate(ResourcesLoader.getItemSlotPrefab(), css.transform);

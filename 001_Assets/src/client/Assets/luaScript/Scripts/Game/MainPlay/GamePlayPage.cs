@@ -104,6 +104,8 @@ public class GamePlay : MonoBehaviour
         index = ToggleEvent(index,"strengthen","强化",UIManager.SystemType.None);
         index = ToggleEvent(index,"practice","炼体",UIManager.SystemType.LianTi);
         index = ToggleEvent(index,"tower","苍穹塔",UIManager.SystemType.PaTa);
+        index = ToggleEvent(index,"trade","交易所",UIManager.SystemType.Trade);
+        index = ToggleEvent(index,"combine","十二珍品",UIManager.SystemType.None);
         instanceBattlePage = transform.Find("instanceBattlePage");
         Utils.Find<BattleInstance>(transform,"instanceBattlePage/battle").InitState(LogicSer.BattleType.InstanceBattle);
         Utils.Btn(transform.Find("instanceBattlePage/min"),() =>
