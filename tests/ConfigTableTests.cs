@@ -37,23 +37,18 @@ public class ConfigTableTests
         Assert.Null(99999.GetConfigById<Item>());
     }
 
-    // UIManager.CheckUnlockSystem / CheckUnlockType: a feature (UIManager.SystemType, ids 2..18) is locked while
-    // roleInfo.Level < GetConfigById<SystemUnlock>((int)tp).OpenCross.
-    static bool Unlocked(int level, int systemType) => level >= systemType.GetConfigById<SystemUnlock>().OpenCross;
-
+    // UIManager.CheckUnlockSystem / CheckUnlockType lock a feature (UIManager.SystemType, ids 2..18) while the role's level
+    // is below its row's OpenCross, and show UnlockDesc; the locked and unlocked paths run in Jobs9Tests (dismantle at 6, suit page at 50).
     [Fact]
-    public void SystemUnlockOpensAFeatureAtItsLevel()
+    public void EverySystemTypeHasAnUnlockRowThatStatesItsLevel()
     {
-        for (var tp = 2; tp <= 18; tp++)
+        foreach (UIManager.SystemType tp in Enum.GetValues(typeof(UIManager.SystemType)))
         {
-            var cnf = tp.GetConfigById<SystemUnlock>();
+            if (tp == UIManager.SystemType.None) continue;
+            var cnf = ((int)tp).GetConfigById<SystemUnlock>();
             Assert.NotNull(cnf);
             Assert.Contains(cnf.OpenCross.ToString(), cnf.UnlockDesc);
         }
-        Assert.False(Unlocked(9, 2));   // 副本 (Instance) opens at 10
-        Assert.True(Unlocked(10, 2));
-        Assert.False(Unlocked(34, 15)); // 爬塔 (PaTa) opens at 35
-        Assert.True(Unlocked(35, 15));
     }
 
     // (row type, field, part of "a#b#c" that holds the id; -1 = every part)

@@ -477,7 +477,7 @@ namespace GameServer
             }
             role.Info.WorldBossBattleTime--;
             var boss = Spawn(world.NewUid(), ConfigManager.GetConfigById<Monster>(144), 5, 4);
-            boss.Hp = boss.MaxHp = int.MaxValue;
+            boss.Hp = boss.MaxHp = 100000000;
             var list = RoundFight(role, boss, 150, 0, 12, out long dmg, out _);
             role.BossWeekDmg += dmg;
             var step = ConfigManager.GetConfigList<WorldBossDamageReward>().Where(r => r.Damage <= dmg).OrderBy(r => r.Damage).LastOrDefault();
@@ -498,7 +498,7 @@ namespace GameServer
             var mon = ConfigManager.GetConfigList<Monster>().FirstOrDefault(m => m.Name == cnf.MonName) ?? ConfigManager.GetConfigById<Monster>(5);
             var boss = Spawn(world.NewUid(), mon, 5, 4);
             boss.Hp = boss.MaxHp = cnf.Hp;
-            var list = RoundFight(role, boss, cnf.MonAtak, cnf.MonDef, 40, out _, out bool won);
+            var list = RoundFight(role, boss, cnf.MonAtak, cnf.MonDef, 12, out _, out bool won);
             var res = new ResTowerChallenge() { List = list, Succeed = won, CostTime = (list.Count - 1) * 1000 };
             if (won)
             {

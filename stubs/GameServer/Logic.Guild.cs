@@ -2,6 +2,7 @@
 // daily reward, leave, applications, members and ranks, siege sign-up, sneak attack), answered from World.Guilds.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LogicSer;
 using Serializer;
 
@@ -232,18 +233,28 @@ namespace GameServer
             return res;
         }
 
-        // the leader of a guild of at least 20 takes the members online through the secret passage into the palace
+        // the leader, in the secret passage (a map of GuildKind 1) with at least 20 of the guild, takes them into the palace
         private ISerializable GuildTouxiShaBaKe(Session s, Role role, ReqGuildTouxiShaBaKe req)
         {
             var g = GuildOfRank(s, role, MsgId.GuildTouxiShaBaKe, GuildPersonType.GuilderPlus);
             if (g == null)
                 return null;
-            if (g.Members.Count < GuildTouxiMinPerson)
+            if (!GuildInPassage(role))
+                return GuildError(s, MsgId.GuildTouxiShaBaKe, "请先进入秘密栈道");
+            var there = g.Members.Select(uid => world.FindRole(uid)).Where(r => r != null && r.Online && r.InstanceMap == role.InstanceMap
+                && r.InstanceLine == role.InstanceLine).ToList();
+            if (there.Count < GuildTouxiMinPerson)
                 return GuildError(s, MsgId.GuildTouxiShaBaKe, "人数不足20人");
             s.Send(MsgId.GuildTouxiShaBaKe, new ResGuildTouxiShaBaKe());
-            foreach (var uid in g.Members)
-                GuildPush(uid, MsgId.GuildTransportNotify, new GuildTransportNotify());
+            foreach (var r in there)
+                GuildPush(r.Info.UUID, MsgId.GuildTransportNotify, new GuildTransportNotify());
             return null;
+        }
+
+        private static bool GuildInPassage(Role role)
+        {
+            var cnf = PlanTable.ConfigManager.GetConfigById<PlanTable.Instance>(role.InstanceMap);
+            return cnf != null && cnf.GuildKind == 1;
         }
 
         // the role's guild if its rank is at least `rank`; otherwise sends the error and returns null

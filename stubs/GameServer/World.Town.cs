@@ -44,7 +44,8 @@ namespace GameServer
             return new Item()
             {
                 ChangeType = type, ItemUUID = item.ItemUUID, ItemId = item.ItemId, Count = count, ItemType = item.ItemType,
-                Star = item.Star, Level = item.Level, AttributeSuper = item.AttributeSuper,
+                Star = item.Star, Level = item.Level, AttributeSuper = item.AttributeSuper, StrengthLevel = item.StrengthLevel,
+                StrengthAttribute = item.StrengthAttribute, ElementAttribute = item.ElementAttribute, ShopTime = item.ShopTime,
             };
         }
 

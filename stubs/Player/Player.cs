@@ -34,18 +34,6 @@ static class Player
         Application.streamingAssetsPath = StreamingAssets;
         Application.persistentDataPath = Path.GetFullPath(data);
 
-        // ILRuntime's GetComponent of a hot-fix type: a host that has not woken yet makes its instance then (its Awake, which
-        // finds ILInstance set, comes when its object is first active), so pages may use row components before they wake
-        Engine.ResolveComponent = (go, type) =>
-        {
-            foreach (var host in go.GetComponents<ILRuntimeAdapter.ILRuntimeMonoBehaviour>())
-                if (host.ILInstance == null && host.Name == type.FullName)
-                {
-                    host.ILInstance = ILRuntimeAdapter.ILRuntimeScript.GetType(host.Name).Instantiate(true, host, false);
-                    return host.ILInstance.CLRInstance as Component;
-                }
-            return null;
-        };
         Engine.RegisterScene(0, "Update", () => Spawn("Update", null, ".|" + typeof(ILRuntimeAdapter.ScriptLoader).FullName + "|"));
         Engine.RegisterScene(1, "Game", () =>
         {

@@ -18,7 +18,7 @@ namespace UnityEngine
         static AsyncOperation s_PendingSceneOp;
         static bool s_InEndOfFrame;
 
-        /// <summary>Stand-in hook, set by the player: makes a missing component of a scene object when the object holds what
+        /// <summary>Stand-in hook, set by ILRuntime's generated GameObject binding: makes a missing component of a scene object when the object holds what
         /// makes it (ILRuntime: the hot-fix component of a host that has not woken yet). Used by GetComponent.</summary>
         public static Func<GameObject, Type, Component> ResolveComponent;
 

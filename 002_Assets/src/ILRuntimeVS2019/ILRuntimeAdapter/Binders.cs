@@ -75,12 +75,22 @@ namespace ILRuntimeAdapter
         }
     }
 
-    // GetComponent<T>/AddComponent<T> of a hot-fix type need no redirection in this build: hot-fix
-    // components are real components on the GameObject.
+    // GetComponent<T> of a hot-fix type: a host that has not woken yet makes its instance then (its Awake, which finds
+    // ILInstance set, comes when its object is first active), so a page may use the components of its children before they wake.
     public static class UnityEngine_GameObject_Binding_Generic
     {
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
+            Engine.ResolveComponent = (go, type) =>
+            {
+                foreach (var host in go.GetComponents<ILRuntimeMonoBehaviour>())
+                    if (host.ILInstance == null && host.Name == type.FullName)
+                    {
+                        host.ILInstance = ILRuntimeScript.GetType(host.Name).Instantiate(true, host, false);
+                        return host.ILInstance.CLRInstance as Component;
+                    }
+                return null;
+            };
         }
     }
 
