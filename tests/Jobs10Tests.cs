@@ -102,7 +102,7 @@ public class Jobs10Tests
     public void GoldLotteryWithATicket()
     {
         string gold = Page + "/lotteryPage/gold";
-        string output = Run("btn(Clone)#4", "show " + gold + "/btn11", "click " + gold + "/btn11", "wait 0.3", "click " + Tips + "/yesBtn",
+        string output = Run("btn(Clone)#4", "show " + gold + "/btn11", "click " + gold + "/btn11", "wait 0.3", "show " + Tips + "/msgWin", "click " + Tips + "/yesBtn",
             "wait 1", "show Canvas/UIManager");
         Assert.Contains(gold + "/btn11/price [active] 金币抽奖券", output);
         Assert.Contains("msg [active] 确定开始抽奖吗?", output);

@@ -19,13 +19,13 @@ public class Jobs12Tests
 
     static string Run(string account, params string[] lines)
     {
-        return RunIn(null, account, lines);
+        return Play(new string[0], null, account, lines);
     }
 
-    // with DATA given, the player keeps its PlayerPrefs there
-    static string RunIn(string data, string account, params string[] lines)
+    // a server with these settings; with DATA given, the player keeps its PlayerPrefs there
+    static string Play(string[] settings, string data, string account, string[] lines)
     {
-        Process server = Programs.StartServer();
+        Process server = Programs.StartServer(settings);
         try
         {
             var commands = Programs.EnterGame(account).Concat(lines).ToArray();
@@ -52,23 +52,28 @@ public class Jobs12Tests
     }
 
     [Fact]
-    public void WorldChatLineShowsAndWaits31Seconds()
+    public void ChatOnGuildWorldAndSystemChannels()
     {
-        string output = Run("c1", Redeem.Concat(new[] { "click " + Option + "/bg", "click " + Chat + "/chatKind/worldBtn",
-            "type " + Chat + "/input 你好世界", "click " + Chat + "/send", "wait 1", "type " + Chat + "/input 再来", "click " + Chat + "/send",
-            "show floatMsg(Clone)", "click " + Chat + "/chatList/Viewport/Content/line", "wait 2", "click " + Chat + "/chatKind/guildBtn",
-            "show floatMsg(Clone)", "show " + Chat }).ToArray());
-        Assert.Contains(Chat + "/send/locked Mark of this node [inactive]", output);
-        Assert.Matches("chat/chatList/Viewport/Content/line \\[active\\] .*\\[一区\\].*c1</color>: 你好世界", output);
+        string gp = Root + "/uiGroup/GamePlay(Clone)", guild = gp + "/pageBg/pageContent/guild/guildList/tips", lines = Chat + "/chatList/Viewport/Content";
+        // level 42 unlocks 聊天 and 行会; a guild costs 沃玛号角*1 金币*100W (as in Jobs11Tests)
+        string output = Play(new[] { "NewRoleLevel=42", "NewRoleItems=487#2,1#1000000" }, null, "c1", new[] {
+            "click " + Root + "/stateUI/bottomUI/missionBtn", "wait 1", "click " + Tabs + "#7", "wait 1", "type " + guild + "/input 沙城霸主",
+            "click " + guild + "/btn", "click " + Tip + "/yesBtn", "wait 1", "click " + Root + "/stateUI/bottomUI/battleBtn",
+            "click " + Chat + "/chatKind/guildBtn", "wait 0.5", "type " + Chat + "/input 行会集合", "click " + Chat + "/send", "wait 0.5",
+            "show " + lines + "/line", "click " + Chat + "/chatKind/worldBtn", "type " + Chat + "/input 你好世界", "click " + Chat + "/send",
+            "wait 0.5", "type " + Chat + "/input 再来", "click " + Chat + "/send", "show floatMsg(Clone)", "show " + lines + "/line",
+            "click " + lines + "/line", "wait 3", "click " + Chat + "/chatKind/system", "show " + lines });
+        Assert.Matches("Content/line \\[active\\] .*\\[一区\\].*c1</color>: 行会集合", output);
+        Assert.Matches("Content/line \\[active\\] .*\\[一区\\].*c1</color>: 你好世界", output);
         Assert.Contains("floatMsg(Clone)/Text [active] 发送太频繁啦", output);
-        Assert.Contains("floatMsg(Clone)/Text [active] 你还没有工会", output);
+        Assert.Contains("Content/line [active] [系统]: ", output);
     }
 
     [Fact]
     public void SettingsAreKeptAndAutoPotionDrinks()
     {
         string drugs = Root + "/uiGroup/battlePage(Clone)/battle/drugList", data = Programs.NewDataDir(), prefs;
-        string output = RunIn(data, "s1", Redeem.Concat(new[] { "click " + Option + "/page/closeSkillEffect", "click " + Option + "/page/qualitySetting/high",
+        string output = Play(new string[0], data, "s1", Redeem.Concat(new[] { "click " + Option + "/page/closeSkillEffect", "click " + Option + "/page/qualitySetting/high",
             "type " + Option + "/page/DrugContent/hpRecover/Rate 95", "click " + Option + "/page/DrugContent/hpRecover",
             "click " + Option + "/page/DrugContent/hpRecover/setBtn", "click " + Tip + "/itemList/view/con/itemSlot(Clone)", "click " + Tip + "/yesBtn",
             "show " + Option + "/page", "show " + drugs, "wait 12", "show " + drugs,

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Application, Screen, QualitySettings, SystemInfo and related enums; paths are settable by the player.
+// Stand-in for UnityEngine.Application, Screen, QualitySettings and related enums; paths are settable by the player.
 using System;
 using System.IO;
 
@@ -11,10 +11,6 @@ namespace UnityEngine
     }
 
     public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
-
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-
-    public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
 
     public static class Application
     {
@@ -63,8 +59,6 @@ namespace UnityEngine
         public static string identifier { get; set; } = "com.mir.client";
         public static string productName { get; set; } = "MirClient";
         public static string companyName { get; set; } = "";
-        public static SystemLanguage systemLanguage { get { return SystemLanguage.ChineseSimplified; } }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
         public static void Quit()
         {
@@ -85,15 +79,6 @@ namespace UnityEngine
         public const int SystemSetting = -2;
     }
 
-    public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
-
-    public struct Resolution
-    {
-        public int width;
-        public int height;
-        public int refreshRate;
-    }
-
     public static class Screen
     {
         public static int width { get; set; } = 720;
@@ -101,9 +86,7 @@ namespace UnityEngine
         public static float dpi { get { return 320f; } }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
         public static bool fullScreen { get; set; }
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
         public static Rect safeArea { get { return new Rect(0f, 0f, width, height); } }
-        public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
         public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; fullScreen = fullscreen; }
     }
 
@@ -116,14 +99,5 @@ namespace UnityEngine
         public static int GetQualityLevel() { return s_Level; }
         public static void SetQualityLevel(int index) { s_Level = index; }
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_Level = index; }
-    }
-
-    public static class SystemInfo
-    {
-        public static string deviceUniqueIdentifier { get { return "stand-in-device"; } }
-        public static string deviceModel { get { return "PC"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
-        public static int systemMemorySize { get { return 4096; } }
     }
 }

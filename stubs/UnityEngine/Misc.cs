@@ -1,4 +1,4 @@
-// Stand-in for small UnityEngine types: assets (Sprite, Texture2D, TextAsset, AudioClip, Material), audio components,
+// Stand-in for small UnityEngine types: assets (Sprite, TextAsset, AudioClip, Material), audio components,
 // Random, Input, Event, attributes. Data only, nothing is rendered or played.
 using System;
 using System.Text;
@@ -7,44 +7,14 @@ namespace UnityEngine
 {
     public delegate void AndroidJavaRunnable();
 
-    public class Texture : Object
-    {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
-    }
-
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-
-    public class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
-        public void Apply() { }
-        public bool LoadImage(byte[] data) { return data != null; }
-        public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
-    }
-
     public class Sprite : Object
     {
         public Sprite() { }
         internal Sprite(string name) { m_Name = name ?? ""; }
-        public Texture2D texture { get; internal set; }
         public Rect rect { get; internal set; } = new Rect(0f, 0f, 100f, 100f);
         public Rect textureRect { get { return rect; } }
         public Vector2 pivot { get; internal set; } = new Vector2(50f, 50f);
         public float pixelsPerUnit { get { return 100f; } }
-        public Vector4 border { get { return Vector4.zero; } }
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-        {
-            Sprite s = new Sprite();
-            s.texture = texture;
-            s.rect = rect;
-            s.pivot = pivot;
-            return s;
-        }
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create(texture, rect, pivot); }
     }
 
     public class TextAsset : Object
@@ -65,21 +35,9 @@ namespace UnityEngine
         public override string ToString() { return text; }
     }
 
-    public class Shader : Object
-    {
-        public static Shader Find(string name) { Shader s = new Shader(); s.m_Name = name; return s; }
-    }
 
     public class Material : Object
     {
-        public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { shader = source.shader; color = source.color; }
-        public Shader shader { get; set; }
-        public Color color { get; set; } = Color.white;
-        public Texture mainTexture { get; set; }
-        public void SetFloat(string name, float value) { }
-        public void SetColor(string name, Color value) { }
-        public void SetTexture(string name, Texture value) { }
     }
 
     public class AudioClip : Object
@@ -118,38 +76,18 @@ namespace UnityEngine
         public static bool pause { get; set; }
     }
 
-    public class Camera : Behaviour
-    {
-        public static Camera main { get { return null; } }
-        public float orthographicSize { get; set; } = 5f;
-        public Vector3 WorldToScreenPoint(Vector3 position) { return position; }
-        public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
-    }
-
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
-
     public sealed class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; }
         public float scaleFactor { get; set; } = 1f;
         public float referencePixelsPerUnit { get; set; } = 100f;
         public bool overrideSorting { get; set; }
         public int sortingOrder { get; set; }
         public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public Camera worldCamera { get; set; }
         public bool pixelPerfect { get; set; }
         public bool isRootCanvas { get { return ReferenceEquals(transform.parent, null) || transform.parent.GetComponentInParent<Canvas>() == null; } }
         public Canvas rootCanvas { get { Canvas c = this; for (Transform t = transform.parent; !ReferenceEquals(t, null); t = t.parent) { Canvas p = (Canvas)t.gameObject.Find(typeof(Canvas)); if (!ReferenceEquals(p, null)) c = p; } return c; } }
         public static void ForceUpdateCanvases() { }
-    }
-
-    public sealed class CanvasGroup : Behaviour
-    {
-        public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
     public static class Random
@@ -171,23 +109,11 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
-
-    public struct Touch
-    {
-        public int fingerId;
-        public Vector2 position;
-        public TouchPhase phase;
-    }
-
     public static class Input
     {
         public static Vector3 mousePosition { get; set; }
-        public static int touchCount { get { return 0; } }
         public static bool anyKey { get { return false; } }
         public static bool anyKeyDown { get { return false; } }
-        public static bool multiTouchEnabled { get; set; }
-        public static Touch GetTouch(int index) { return default(Touch); }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
@@ -248,69 +174,8 @@ namespace UnityEngine
         public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
     }
 
-    [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
-    public class HeaderAttribute : PropertyAttribute
-    {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Class | AttributeTargets.Struct, Inherited = true, AllowMultiple = false)]
-    public class TooltipAttribute : PropertyAttribute
-    {
-        public readonly string tooltip;
-        public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
-    public class SpaceAttribute : PropertyAttribute
-    {
-        public readonly float height;
-        public SpaceAttribute() { height = 8f; }
-        public SpaceAttribute(float height) { this.height = height; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
-    public class TextAreaAttribute : PropertyAttribute
-    {
-        public TextAreaAttribute() { }
-        public TextAreaAttribute(int minLines, int maxLines) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
-    public sealed class MultilineAttribute : PropertyAttribute
-    {
-        public MultilineAttribute() { }
-        public MultilineAttribute(int lines) { }
-    }
-
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        public Type m_Type0;
-        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class DisallowMultipleComponent : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteAlways : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-    public sealed class ContextMenu : Attribute
-    {
-        public ContextMenu(string itemName) { }
-    }
 
     public enum RuntimeInitializeLoadType { AfterSceneLoad = 0, BeforeSceneLoad = 1, AfterAssembliesLoaded = 2, BeforeSplashScreen = 3, SubsystemRegistration = 4 }
 
@@ -331,10 +196,4 @@ namespace UnityEngine.Serialization
         public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
         public string oldName { get; private set; }
     }
-}
-
-namespace UnityEngine.Scripting
-{
-    [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Constructor | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Event | AttributeTargets.Interface | AttributeTargets.Delegate, Inherited = false)]
-    public class PreserveAttribute : Attribute { }
 }
