@@ -193,28 +193,9 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T OnStart<T>(this T t, TweenCallback action) where T : Tween
-        {
-            return t.OnPlay(action);
-        }
 
-        public static T OnPlay<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null && t.active) t.onPlay = action;
-            return t;
-        }
 
-        public static T OnPause<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null && t.active) t.onPause = action;
-            return t;
-        }
 
-        public static T OnRewind<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null && t.active) t.onRewind = action;
-            return t;
-        }
 
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween
         {
@@ -222,11 +203,6 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T OnStepComplete<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null && t.active) t.onStepComplete = action;
-            return t;
-        }
 
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
         {
@@ -234,11 +210,6 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null && t.active) t.onKill = action;
-            return t;
-        }
     }
 
     public static class TweenExtensions

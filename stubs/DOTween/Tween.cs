@@ -15,13 +15,9 @@ namespace DG.Tweening
         public string stringId;
         public int intId = -999;
         public object target;
-        public TweenCallback onPlay;
-        public TweenCallback onPause;
-        public TweenCallback onRewind;
         public TweenCallback onUpdate;
         public TweenCallback onStepComplete;
         public TweenCallback onComplete;
-        public TweenCallback onKill;
         public bool isRelative;
 
         internal float duration;
@@ -126,7 +122,6 @@ namespace DG.Tweening
                 isPlaying = false;
                 Fire(onUpdate);
                 Fire(onStepComplete);
-                Fire(onRewind);
                 return;
             }
             int guard = 0;
@@ -173,7 +168,6 @@ namespace DG.Tweening
                 return;
             active = false;
             isPlaying = false;
-            Fire(onKill);
         }
 
         internal void DoComplete()
@@ -203,7 +197,6 @@ namespace DG.Tweening
             if (!active || isComplete || isPlaying)
                 return;
             isPlaying = true;
-            Fire(onPlay);
         }
 
         internal void DoPause()
@@ -211,7 +204,6 @@ namespace DG.Tweening
             if (!active || !isPlaying)
                 return;
             isPlaying = false;
-            Fire(onPause);
         }
 
         internal void DoPlayBackwards()
@@ -252,7 +244,6 @@ namespace DG.Tweening
             }
             if (startupDone)
                 ApplyPosition(0);
-            Fire(onRewind);
             if (andPlay)
                 DoPlay();
             else
