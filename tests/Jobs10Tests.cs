@@ -160,7 +160,7 @@ public class Jobs10Tests
         Assert.Contains(page + "/txtCondition [active] 条件：达63级", output);
         Assert.Contains(page + "/txtNeed [active] 需求：转生丹 x 1", output);
         Assert.Contains(Fly + "/Text [active] 转生成功", output);
-        Assert.Contains(page + "/txtNum [active] 1转", output);
+        Assert.Contains(page + "/txtNum [inactive] 1转", output);   // back to the battle page (切换到战斗ui)
         Assert.Contains(Root + "/stateUI/topUI/name [active] j10  Lv.43", output);
     }
 

@@ -95,11 +95,11 @@ public class Jobs11Tests
         {
             var applicant = Task.Run(() => Programs.RunPlayer(Programs.EnterGame("gb").Concat(new[] { "wait 6" }).Concat(Open).Concat(new[] {
                 "click " + Guild + "/guildList/list/view/Content/guild", "click " + Tips + "/yesBtn", "wait 20" }).Concat(Reopen).Concat(new[] {
-                "show " + Home + "/bg", "show " + Home + "/mainPage/textBg", "click " + members + "/member(Clone)", "click " + Home + "/memberOption/option/del",
-                "wait 0.5", "show " + Fly }).Concat(Reopen).Concat(new[] { "show " + Home + "/memberList/roleCount" }).ToArray()));
+                "show " + Home + "/bg", "show " + Home + "/mainPage/textBg", "click " + Home + "/btnGroup/memBtn", "click " + members + "/member(Clone)",
+                "click " + Home + "/memberOption/option/del", "wait 0.5", "show " + Fly }).Concat(Reopen).Concat(new[] { "show " + Home + "/memberList" }).ToArray()));
             string leader = Programs.RunPlayer(Create("ga").Concat(new[] { "wait 12", "show " + Fly }).Concat(Reopen).Concat(new[] {
                 "click " + Home + "/btnGroup/reqBtn", "show " + Home + "/requestList/view/Content/request/roleName",
-                "click " + Home + "/requestList/view/Content/request/confirm", "wait 1",
+                "click " + Home + "/requestList/view/Content/request/confirm", "wait 1", "click " + Home + "/btnGroup/memBtn",
                 "click " + members + "/member(Clone)", "click " + Home + "/memberOption/option/officer", "wait 1", "show " + members + "/member(Clone)/title",
                 "click " + members + "/member(Clone)", "click " + Home + "/memberOption/option/giveMaster", "click " + Tips + "/yesBtn", "wait 1",
                 "show " + members }).ToArray());
@@ -114,6 +114,7 @@ public class Jobs11Tests
             Assert.Contains(Home + "/mainPage/textBg/Text [active] 行会老大:gb", other);
             Assert.Contains(Fly + "/Text [active] 操作成功", other);
             Assert.Contains(Home + "/memberList/roleCount [active] 工会人数:1", other);
+            Assert.Contains(members + "/member(Clone) [inactive]", other);          // the removed ga is no longer listed
         }
         finally { Programs.Stop(server); }
     }

@@ -72,14 +72,21 @@ public class Jobs12Tests
     [Fact]
     public void SettingsAreKeptAndAutoPotionDrinks()
     {
-        string drugs = Root + "/uiGroup/battlePage(Clone)/battle/drugList", data = Programs.NewDataDir(), prefs;
-        string output = Play(new string[0], data, "s1", Redeem.Concat(new[] { "click " + Option + "/page/closeSkillEffect", "click " + Option + "/page/qualitySetting/high",
+        string drugs = Root + "/uiGroup/battlePage(Clone)/battle/drugList", data = Programs.NewDataDir(), output, prefs, again;
+        Process server = Programs.StartServer();
+        try
+        {
+            output = Programs.RunPlayer(data, Programs.EnterGame("s1").Concat(Redeem).Concat(new[] { "click " + Option + "/page/closeSkillEffect", "click " + Option + "/page/qualitySetting/high",
             "type " + Option + "/page/DrugContent/hpRecover/Rate 95", "click " + Option + "/page/DrugContent/hpRecover",
             "click " + Option + "/page/DrugContent/hpRecover/setBtn", "click " + Tip + "/itemList/view/con/itemSlot(Clone)", "click " + Tip + "/yesBtn",
             "show " + Option + "/page", "show " + drugs, "wait 12", "show " + drugs,
             "click " + Option + "/page/exit", "click " + Tip + "/yesBtn", "wait 1", "show " + Option }).ToArray());
-        try { prefs = File.ReadAllText(Path.Combine(data, "PlayerPrefs.txt")); }
-        finally { Directory.Delete(data, true); }
+            prefs = File.ReadAllText(Path.Combine(data, "PlayerPrefs.txt"));   // a restart: the saved settings shown again
+            again = Programs.RunPlayer(data, new[] { "wait 4" }.Concat(Programs.LogIn()).Concat(new[] { "wait 2",
+                "click " + Root + "/stateUI/topUI/setting", "show " + Option + "/page/qualitySetting" }).ToArray());
+        }
+        finally { Programs.Stop(server); Directory.Delete(data, true); }
+        Assert.Contains("page/qualitySetting/high [active] [on]", again);
         Assert.Contains("skillEffect\ts:False", prefs);                                      // kept by PlayerCache
         Assert.Contains("qualitySet\ts:True", prefs);
         Assert.Contains("血药百分比\ts:95", prefs);

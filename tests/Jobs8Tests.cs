@@ -66,7 +66,7 @@ public class Jobs8Tests
         string drug = Battle + "/drugList/Viewport/Content/itemSlot(Clone)#1";
         string output = Play(new[] { "NewRoleLevel=45" }, EnterTown("row").Concat(new[] { "show " + item, "click " + item,
             "click " + buttons + "btn", "click " + item, "click " + buttons + "btn(Clone)", "click " + item, "click " + buttons + "btn(Clone)#1",
-            "show " + Root + "/countPage/page", "click " + Root + "/countPage/page/btn", "wait 1", "show " + drug }).ToArray());
+            "show " + Root + "/countPage/page", "click " + Root + "/countPage/page/btn", "wait 1", "click " + Root + "/stateUI/bottomUI/battleBtn", "show " + drug }).ToArray());
         Assert.Contains(item + "/item/itemSlot(Clone)/name [active] 金创药(小量)", output);
         Assert.Contains(item + "/price [active] 15", output);
         Assert.Contains(Root + "/countPage/page/num [active] 50", output);
@@ -152,15 +152,17 @@ public class Jobs8Tests
     [Fact]
     public void MainMenuSwitchesPages()
     {
-        string menu = Root + "/stateUI/bottomUI/", pages = Root + "/uiGroup/";
-        string output = Play(new string[0], "click " + menu + "mapBtn", "show " + pages + "mapPage(Clone)/mapPage/btnGroup/btn",
-            "click " + menu + "mapBtn", "click " + menu + "roleBtn", "click " + menu + "missionBtn", "click " + menu + "battleBtn",
-            "click " + menu + "battleBtn", "show " + pages.TrimEnd('/'));
-        Assert.Contains(pages + "mapPage(Clone)/mapPage/btnGroup/btn [active] [on]", output);
-        Assert.Contains(pages + "mapPage(Clone) [inactive]", output);
-        Assert.Contains(pages + "rolePage(Clone) [active]", output);
-        Assert.Contains(pages + "GamePlay(Clone) [active]", output);
-        Assert.Contains(pages + "battlePage(Clone) [inactive]", output);
+        string menu = Root + "/stateUI/bottomUI", pages = Root + "/uiGroup", tab = Town + "/btnGroup/Viewport/Content/tab(Clone)";
+        string output = Play(new[] { "NewRoleLevel=45" }, new[] { "show " + menu, "click " + menu + "/roleBtn", "click " + menu + "/missionBtn",
+            "show " + pages, "show " + menu }.Concat(EnterTown("row")).Concat(new[] { "click " + tab, "click " + Town + "/back",
+            "click " + Map + "/mapPage/mainTown/view/Content/row(Clone)", "wait 1", "click " + tab, "show " + Town + "/contentView" }).ToArray());
+        Assert.Contains(menu + "/battleBtn [active] [on]", output);                  // the battle page is open at the start
+        Assert.Contains(pages + "/GamePlay(Clone) [active]", output);                 // opening a page closes the one before
+        Assert.Contains(pages + "/rolePage(Clone) [inactive]", output);
+        Assert.Contains(pages + "/battlePage(Clone) [inactive]", output);
+        Assert.Contains(menu + "/roleBtn [active] [off]", output);
+        Assert.Contains(Town + "/contentView/MailBoxPage [active]", output);         // 驿站 of a second town opens with one click
+        Assert.Contains(Town + "/contentView/shopList [inactive]", output);
     }
 
     [Fact]

@@ -40,7 +40,7 @@ public class Jobs9Tests
             "click " + Page + "/package/packKind/item", "click " + Bag + "/row_0/1/itemSlot(Clone)", "click " + Show + "/btnGroup/btn(Clone)",
             CountOk, "click " + Tip + "/yesBtn", "wait 0.5",
             "click " + Bag + "/row_0/4/itemSlot(Clone)", "click " + Show + "/btnGroup/btn", CountOk, "click " + Tip + "/yesBtn", "wait 0.5",
-            RoleBtn, RoleBtn, "click " + Wear + "/btnGroup/btn2",
+            "click " + Page + "/titleBtnGroup/roleBtn", "click " + Wear + "/btnGroup/btn2",
             "show " + Wear + "/helmat/itemSlot/name", "show " + Wear + "/statePage/time", "show " + Root + "/stateUI/topUI/gold/val");
         Assert.Contains(Show + "/btnGroup/btn(Clone)/val [active] 左指", output);
         Assert.Contains(Show + "/btnGroup/btn(Clone)/val [active] 右指", output);
@@ -82,11 +82,12 @@ public class Jobs9Tests
     [Fact]
     public void TakeOffWornGearLowersPower()
     {
-        string output = Run("wea9", "click " + Wear + "/btnGroup/btn2", "show " + Wear + "/statePage",
+        string output = Run("wea9", "click " + Page + "/titleBtnGroup/roleBtn", "click " + Wear + "/btnGroup/btn2", "show " + Wear + "/statePage",
             "click " + Wear + "/weapon/itemSlot", "show " + Show + "/btnGroup/btn/val", "click " + Show + "/btnGroup/btn", "wait 0.5",
-            "click " + Wear + "/btnGroup/btn2", "click " + Wear + "/btnGroup/btn2", "show " + Wear + "/statePage/battleCnt",
-            "show " + Wear + "/weapon");
+            "show " + Wear + "/statePage/attribute", "click " + Wear + "/btnGroup/btn1", "click " + Wear + "/btnGroup/btn2",
+            "show " + Wear + "/statePage/battleCnt", "show " + Wear + "/weapon");
         Assert.Contains(Show + "/btnGroup/btn/val [active] 卸下", output);
+        Assert.Contains(Wear + "/statePage/attribute/Viewport/Content/line(Clone) [active] 攻击力:3-6", output); // AttributeChange, still open
         Assert.Contains(Wear + "/statePage/time [active] 多倍剩余:无", output);
         Assert.Contains(Wear + "/statePage/monthCardTime [active] 月卡剩余:无", output);
         var power = Regex.Matches(output, "battleCnt \\[active\\] 战斗力:(\\d+)").Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToList();
@@ -103,7 +104,7 @@ public class Jobs9Tests
         string output = Run("sui9", new[] { "show " + Page + "/titleBtnGroup/suitBtn" }.Concat(UseExpBalls).Concat(new[] {
             "show " + Page + "/titleBtnGroup/suitBtn", "click " + Page + "/package/packKind/equip",
             "click " + Bag + "/row_0/3/itemSlot(Clone)", "click " + Show + "/btnGroup/btn(Clone)", "wait 0.5",
-            "click " + Page + "/titleBtnGroup/suitBtn", "click " + Page + "/titleBtnGroup/suitBtn", "show " + suit + "/itemSlot/name",
+            "click " + Page + "/titleBtnGroup/suitBtn", "show " + suit + "/itemSlot/name",
             "click " + suit + "/itemSlot", "click " + Show + "/btnGroup/btn", "wait 0.5", "show " + suit }).ToArray());
         Assert.Contains(Page + "/titleBtnGroup/suitBtn [inactive]", output);
         Assert.Contains(Page + "/titleBtnGroup/suitBtn [active]", output);
@@ -116,7 +117,7 @@ public class Jobs9Tests
     public void SkillPresetsAndLevelUp()
     {
         string skill = Page + "/skillPage";
-        string output = Run("ski9", "show " + skill + "/posSkillList/pos", "click " + skill + "/btnGroup/btn(Clone)", "wait 0.5",
+        string output = Run("ski9", "click " + Page + "/titleBtnGroup/skillBtn", "show " + skill + "/posSkillList/pos", "click " + skill + "/btnGroup/btn(Clone)", "wait 0.5",
             "click " + skill + "/skillList/view/Content/slot", "click " + skill + "/posSkillList/pos", "wait 0.5",
             "show " + skill + "/posSkillList/pos", "click " + skill + "/skillList/view/Content/slot(Clone)/info/lvup",
             "show " + Tip + "/msgWin/port/Content/msg", "click " + Tip + "/yesBtn", "wait 0.5",

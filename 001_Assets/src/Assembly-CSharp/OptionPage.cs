@@ -241,6 +241,7 @@ public class OptionPage : MonoBehaviour
             set.Invoke(val);
             PlayerCache.StoreInUnity("qualitySet", val);
         });
+        qualityWin.isOn = qualityHigh;
         mpSetting();
         hpSetting();
 

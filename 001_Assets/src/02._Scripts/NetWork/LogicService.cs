@@ -189,6 +189,7 @@ public class LogicService : MonoBehaviour
         net.RegistFunc<AttributeNotify>(MsgId.AttributeNotify, delegate (AttributeNotify n)
         {
             ServerData.GetRoleData().RoleAttribute = n.Sum;
+            EventManager.Invoke(EventManager.EType.AttributeChange);
         });
         net.RegistFunc<GuildRequestNotify>(MsgId.GuildRequestNotify, delegate (GuildRequestNotify notify)
         {

@@ -212,6 +212,7 @@ public class Guild : MonoBehaviour
             Utils.Find<Text>(guildMemberPage, "mainPage/guildBulletin/Viewport/Content/Text").text = res.Bulletin;
             Utils.Find<Text>(guildMemberPage, "bg/guildName").text = res.GuildName;
             var memIndex = 0;
+            memberList.CloseAllChild();
             List<LogicSer.GuildPerson> list = new List<LogicSer.GuildPerson>();
             list.AddRange(res.PersonList.ToArray());
             Extend.SortGuildPerson(list);
