@@ -13,6 +13,7 @@ public class Jobs10Tests
     const string Page = Play + "/pageBg/pageContent";
     const string Tips = "Canvas/UIManager/tipPage(Clone)/window";
     const string Fly = "Canvas/floatMsg(Clone)";
+    const string Wear = Root + "/uiGroup/rolePage(Clone)/page/roleWearing";
     static readonly string[] Settings = { "NewRoleLevel=63", "NewRoleItems=1#30000000,1291#4,431#10,429#1,488#1,1300#1,115#1" };
 
     // a server, a new role at level 63, the GamePlay page opened from missionBtn and that button of its list clicked
@@ -156,12 +157,14 @@ public class Jobs10Tests
     {
         string page = Page + "/rebirth";
         string output = Run("btn(Clone)#9", "show " + page, "click " + page + "/btnRebirth", "wait 1", "show " + Fly, "show " + page + "/txtNum",
-            "show " + Root + "/stateUI/topUI/name");
+            "show " + Root + "/stateUI/topUI/name", "click " + Root + "/stateUI/bottomUI/roleBtn", "click " + Wear + "/btnGroup/btn2", "show " + Wear);
         Assert.Contains(page + "/txtCondition [active] 条件：达63级", output);
         Assert.Contains(page + "/txtNeed [active] 需求：转生丹 x 1", output);
         Assert.Contains(Fly + "/Text [active] 转生成功", output);
         Assert.Contains(page + "/txtNum [active] 1转", output);
         Assert.Contains(Root + "/stateUI/topUI/name [active] j10  Lv.43", output);
+        Assert.Contains(Wear + "/statePage/battleCnt [active] 战斗力:8305", output);   // 8347 with the taken-off gear's attributes
+        Assert.Contains(Wear + "/weapon/itemSlot [inactive]", output);
     }
 
     [Fact]

@@ -100,8 +100,9 @@ public class Jobs12Tests
     public void TwoAdsEachGiveTwoSpeedUps()
     {
         string output = Run("a1", new[] { "click " + Root + "/stateUI/topUI/setting",
-            "click " + Option + "/page/adFast", "click " + Tip + "/yesBtn", "wait 1", "show " + Tip + "/msgWin", "click " + Tip + "/confirmBtn",
+            "click " + Option + "/page/adFast", "show " + Tip + "/msgWin", "click " + Tip + "/yesBtn", "wait 1", "show " + Tip + "/msgWin", "click " + Tip + "/confirmBtn",
             "click " + Option + "/page/adFast", "click " + Tip + "/yesBtn", "wait 1", "show " + Tip + "/msgWin" });
+        Assert.Contains("msg [active] 观看广告可以5个积分和两次战斗加速机会，共剩余12次", output);
         Assert.Contains("msg [active] 当前加速战斗剩余次数:2", output);   // 优量汇 (VideoAd)
         Assert.Contains("msg [active] 当前加速战斗剩余次数:4", output);   // 穿山甲 (ChuanShanJiaAd)
     }
@@ -109,9 +110,17 @@ public class Jobs12Tests
     [Fact]
     public void DiamondOpensSpendingRewardPage()
     {
-        string shop = Root + "/gameShop(Clone)";
-        string output = Run("g1", "click " + Root + "/stateUI/topUI/diamond", "show " + shop, "click " + shop + "/page/back", "show " + shop);
-        Assert.Contains(shop + "/page/chargeInfo [active] 当前元宝消费:0", output);
+        string shop = Root + "/gameShop(Clone)", login = Programs.LoginPage + "/prelogin/", output;
+        Process server = Programs.StartServer("NewRoleItems=2#2000");
+        try
+        {
+            Programs.RunPlayer(Programs.EnterGame("g1").Concat(new[] { "click " + Root + "/stateUI/topUI/name", "type " + Tip + "/input g2",
+                "click " + Tip + "/yesBtn", "wait 1" }).ToArray());   // renaming spends 1000 元宝; then log in again
+            output = Programs.RunPlayer(new[] { "wait 4", "type " + login + "account g1", "type " + login + "pwd g1" }.Concat(Programs.LogIn())
+                .Concat(new[] { "wait 2", "click " + Root + "/stateUI/topUI/diamond", "show " + shop, "click " + shop + "/page/back", "show " + shop }).ToArray());
+        }
+        finally { Programs.Stop(server); }
+        Assert.Contains(shop + "/page/chargeInfo [active] 当前元宝消费:1000", output);
         Assert.Contains("item_0/title [active] 消费元宝满100可获得", output);
         Assert.Contains("item_8/title [active] 消费元宝满100000可获得", output);
         Assert.Contains(shop + " [inactive]", output);

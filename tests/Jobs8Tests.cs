@@ -63,15 +63,21 @@ public class Jobs8Tests
     public void BuyFromTownShop()
     {
         string item = Town + "/contentView/shopList/view/con/item", buttons = "Canvas/UIManager/itemShow(Clone)/view/Viewport/Content/cell/btnGroup/";
-        string drug = Battle + "/drugList/Viewport/Content/itemSlot(Clone)#1";
-        string output = Play(new[] { "NewRoleLevel=45" }, EnterTown("row").Concat(new[] { "show " + item, "click " + item,
+        string drug = Battle + "/drugList/Viewport/Content/itemSlot(Clone)#1", gift = item + "(Clone)#13";   // 新手村's GroceryStore rows 1 and 15
+        string output = Play(new[] { "NewRoleLevel=45" }, EnterTown("row").Concat(new[] { "show " + item, "show " + gift, "click " + item,
             "click " + buttons + "btn", "click " + item, "click " + buttons + "btn(Clone)", "click " + item, "click " + buttons + "btn(Clone)#1",
-            "show " + Root + "/countPage/page", "click " + Root + "/countPage/page/btn", "wait 1", "show " + drug }).ToArray());
+            "show " + Root + "/countPage/page", "click " + Root + "/countPage/page/btn", "wait 1", "click " + gift, "click " + buttons + "btn", "wait 1",
+            "show " + drug, "show " + Root + "/stateUI/topUI" }).ToArray());
         Assert.Contains(item + "/item/itemSlot(Clone)/name [active] 金创药(小量)", output);
-        Assert.Contains(item + "/price [active] 15", output);
+        Assert.Contains(item + "/price [active] 100", output);
+        Assert.Contains(item + "/good [active] 金币", output);
+        Assert.Contains(gift + "/item/itemSlot(Clone)/name [active] 新手礼包", output);
+        Assert.Contains(gift + "/good [active] 元宝", output);
         Assert.Contains(Root + "/countPage/page/num [active] 50", output);
         Assert.Contains(drug + "/count [active] 76", output);   // 20 + 1 + 5 + 50
         Assert.Contains(drug + "/name [active] 金创药(小量)", output);
+        Assert.Contains(Root + "/stateUI/topUI/gold/val [active] 19.44万", output);   // 200000 - 56 × 100
+        Assert.Contains(Root + "/stateUI/topUI/diamond/val [active] 90", output);   // 100 - 10
     }
 
     [Fact]

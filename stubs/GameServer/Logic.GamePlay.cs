@@ -527,7 +527,7 @@ namespace GameServer
         }
 
         // 转生: the level of the next Reincarnation and its ReLevelNeed item; back to ReLevel, the gear below the
-        // fashion slots taken off, back to map 1
+        // fashion slots taken off as EquipItem type 2 does (and the equip list pushed), back to map 1
         private ISerializable Rebirth(Session s, Role role, ReqRebirth req)
         {
             var cnf = ConfigManager.GetConfigById<Reincarnation>(role.Info.RebirthLevel + 1);
@@ -553,8 +553,11 @@ namespace GameServer
                 role.Info.Equip.Remove(equip);
                 role.Info.Package.Items.Add(equip.Item);
                 taken.Add(Goods.Copy(equip.Item, ChangeType.Add, 1));
+                AddAttribute(role.Info.RoleAttribute, ItemAttribute(equip.Item), -1);
             }
             Goods.Notify(s, false, taken.ToArray());
+            s.Send(MsgId.AttributeNotify, new AttributeNotify() { Sum = role.Info.RoleAttribute });
+            s.Send(MsgId.EquipListFlashNotify, new EquipListFlashNotify() { List = role.Info.Equip });
             return new ResRebirth();
         }
 

@@ -1,7 +1,6 @@
 // Stand-in for the game's logic server: the towns of the GameTown table — the shop (ShopData, BuyShopItem), the mail
 // station (ReadMail, TakeRewardMail, DeleteMail), the storage (InsertItemToStorage, TakeItemFormStorage), the blacksmith
 // (StrengthEquipSlot) and the refiner (EquipRefine). Goods come and go by ItemChangeNotify, sent before the response.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using LogicSer;
@@ -11,9 +10,6 @@ namespace GameServer
 {
     public partial class LogicServer
     {
-        // the goods of a town's shop, bought one at a time for gold (item 1) at the item table's price
-        private static readonly int[] ShopGoods = { 31, 32, 33, 34, 29, 30 };
-
         private void RegisterTown()
         {
             Handle<ReqShopData>(MsgId.ShopData, ShopData);
@@ -33,49 +29,34 @@ namespace GameServer
                 s.Send(MsgId.ItemChangeNotify, new ItemChangeNotify() { List = changes, Show = show });
         }
 
-        // the shop of a town: potions everywhere, the blacksmith's 强化石 and the refiner's 精炼石 where the town has them
-        private List<int> TownGoods(int townId)
-        {
-            var town = PlanTable.ConfigManager.GetConfigById<PlanTable.GameTown>(townId);
-            var goods = new List<int>();
-            if (town == null)
-                return goods;
-            goods.AddRange(ShopGoods.Take(townId == 1 ? 4 : ShopGoods.Length));
-            if (town.CanStrength)
-                goods.Add(PlanTable.ConfigManager.GetGlobalData().EquipSlotMaterial);
-            if (town.HasEquipRefine)
-                goods.Add(int.Parse(PlanTable.ConfigManager.GetGlobalData().RefineNeed.Split('#')[0]));
-            return goods;
-        }
-
+        // the shop of a town: its City's GroceryStore rows, each goods#count#currency#price as ShopItem.Show reads it
         private ISerializable ShopData(Session s, Role role, ReqShopData req)
         {
             var res = new ResShopData();
-            foreach (var id in TownGoods(req.TownId))
-            {
-                var cnf = PlanTable.ConfigManager.GetConfigById<PlanTable.Item>(id);
-                // goods#count#price item#price
-                res.List.Add(new ShopData() { Id = id, ShopInfo = id + "#1#1#" + Math.Max(1, cnf.Price) });
-            }
+            foreach (var row in PlanTable.ConfigManager.GetConfigList<PlanTable.GroceryStore>().Where(g => g.City == req.TownId))
+                res.List.Add(new ShopData() { Id = row.Id, ShopInfo = row.GoodsInfo });
             return res;
         }
 
+        // req.CnfId is the GroceryStore row: Count times its goods for Count times its price in its currency
         private ISerializable BuyShopItem(Session s, Role role, ReqBuyShopItem req)
         {
-            var cnf = PlanTable.ConfigManager.GetConfigById<PlanTable.Item>(req.CnfId);
-            if (cnf == null || req.Count <= 0 || !Enumerable.Range(1, 8).Any(t => TownGoods(t).Contains(req.CnfId)))
+            var row = PlanTable.ConfigManager.GetConfigById<PlanTable.GroceryStore>(req.CnfId);
+            if (row == null || req.Count <= 0)
             {
                 s.Error(MsgId.BuyShopItem, "商品不存在", 1);
                 return null;
             }
-            long price = (long)Math.Max(1, cnf.Price) * req.Count;
-            if (world.GoodsCount(role.Info, 1) < price)
+            var info = row.GoodsInfo.Split('#').Select(long.Parse).ToArray();
+            int currency = (int)info[2];
+            long price = info[3] * req.Count;
+            if (world.GoodsCount(role.Info, currency) < price)
             {
-                s.Error(MsgId.BuyShopItem, "金币不足", 1);
+                s.Error(MsgId.BuyShopItem, PlanTable.ConfigManager.GetConfigById<PlanTable.Item>(currency).Name + "不足", 1);
                 return null;
             }
-            SendChanges(s, world.TakeGoods(role.Info, 1, price));
-            SendChanges(s, new List<Item>() { world.GiveGoods(role.Info, req.CnfId, req.Count) }, true);
+            SendChanges(s, world.TakeGoods(role.Info, currency, price));
+            SendChanges(s, new List<Item>() { world.GiveGoods(role.Info, (int)info[0], info[1] * req.Count) }, true);
             return new ResBuyShopItem() { Succeed = true };
         }
 

@@ -51,7 +51,7 @@ namespace GameServer
 
         protected override void OnClosed(Session session)
         {
-            if (session.Role != null)
+            if (session.Role != null && !Sessions().Exists(o => o.Role == session.Role))
             {
                 session.Role.Online = false;
                 session.Role.LastOnline = World.NowSeconds();
@@ -131,6 +131,7 @@ namespace GameServer
                 MapId = 1,
                 UnlockMap = 1,
                 WorldBossBattleTime = 3,
+                LeftGoldAdTimes = 12,
                 ServerName = world.ServerName,
                 ServerTime = World.NowSeconds(),
                 Package = new Package()

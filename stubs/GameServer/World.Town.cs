@@ -87,10 +87,13 @@ namespace GameServer
             return Change(item, ChangeType.Add, item.Count);
         }
 
-        // takes count of an item id (the caller checked GoodsCount); a part of an equipment-typed stack becomes a new item
+        // takes count of an item id (the caller checked GoodsCount), spent 元宝 counted in DiamondUseCnt; a part of an
+        // equipment-typed stack becomes a new item
         public List<Item> TakeGoods(AccountInfo info, int itemId, long count)
         {
             var changes = new List<Item>();
+            if (itemId == 2)
+                info.DiamondUseCnt += count;
             foreach (var stack in info.Package.Items.Where(i => i.ItemId == itemId).ToList())
             {
                 if (count <= 0)
