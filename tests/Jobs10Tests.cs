@@ -13,7 +13,7 @@ public class Jobs10Tests
     const string Page = Play + "/pageBg/pageContent";
     const string Tips = "Canvas/UIManager/tipPage(Clone)/window";
     const string Fly = "Canvas/floatMsg(Clone)";
-    static readonly string[] Settings = { "NewRoleLevel=63", "NewRoleItems=1#30000000,1291#4,431#10,429#1,488#1,1300#1,115#1" };
+    static readonly string[] Settings = { "NewRoleLevel=63", "NewRoleItems=1#30000000,1291#4,431#10,429#1,488#1,1300#1,115#1,27#1" };
 
     // a server, a new role at level 63, the GamePlay page opened from missionBtn and that button of its list clicked
     // (btn = 福利, btn(Clone)#0 成就, #1 图鉴, #2 收集, #3 任务, #4 抽奖, #5 多人副本, #6 挖矿, #8 世界BOSS, #9 转生,
@@ -187,16 +187,22 @@ public class Jobs10Tests
         Assert.Contains(page + "/txtNeed [active] 需求物：金币x5000  强化石x20", output);
     }
 
+    // the role wears 神兵·开天 (the bag's row_1/5) first
     [Fact]
-    public void TowerChallengeAndItsRank()
+    public void TowerFloorIsWonAndItsRank()
     {
         string page = Page + "/tower";
-        string output = Run("btn(Clone)#12", "show " + page + "/btnStart", "click " + page + "/btnStart", "wait 1", "show " + page + "/roundBattle/rolePool",
-            "wait 3.5", "show Canvas/UIManager", "click " + page + "/rankBtn", "wait 1", "show Canvas/UIManager/rank(Clone)/list/Viewport/Content/slot_0");
+        string output = Run(null, "click " + Root + "/stateUI/bottomUI/roleBtn", "click " + Root + "/uiGroup/rolePage(Clone)/page/package/ItemContent/Viewport/Content/row_1/5/itemSlot(Clone)",
+            "click Canvas/UIManager/itemShow(Clone)/view/Viewport/Content/cell/btnGroup/btn(Clone)", "wait 0.5", "click " + Root + "/stateUI/bottomUI/missionBtn", "wait 1",
+            "click " + Play + "/pageBg/btnGroup/Viewport/Content/btn(Clone)#12", "wait 0.5", "show " + page + "/btnStart", "click " + page + "/btnStart", "wait 1",
+            "show " + page + "/roundBattle/rolePool", "wait 11", "show " + Tips, "click " + Tips + "/confirmBtn", "show " + page + "/btnStart",
+            "click " + page + "/rankBtn", "wait 1", "show Canvas/UIManager/rank(Clone)/list/Viewport/Content/slot_0");
         Assert.Contains(page + "/btnStart/Name [active] 关卡:1", output);
         Assert.Contains("/roundBattle/rolePool/role(Clone)/roleName [active] 新手小村首领", output);
-        Assert.Contains("msg [active] 通关失败了，真遗憾,战斗时长:12秒", output);   // a level-63 body without gear
-        Assert.Contains("slot_0/val [active] 关卡:0", output);
+        Assert.Contains(Tips + "/msgWin/port/Content/msg [active] 恭喜通关", output);
+        Assert.Contains(Tips + "/itemList/view/con/itemSlot(Clone)/name [active] 强化石", output);
+        Assert.Contains(page + "/btnStart/Name [active] 关卡:2", output);   // the next floor
+        Assert.Contains("slot_0/val [active] 关卡:1", output);
     }
 
     [Fact]

@@ -47,6 +47,22 @@ public class Jobs8Tests
         Assert.Contains("/role(Clone)/roleName [active] 比奇城外小怪", output);
     }
 
+    // a level-45 role wears 神兵·开天, 烈焰战衣(男) and 55号勋章, kills 比奇城外's boss (coming at once with BossNeedCnt=0)
+    // and so unlocks 半兽营地
+    [Fact]
+    public void BossKillOpensTheNextMap()
+    {
+        string bag = Root + "/uiGroup/rolePage(Clone)/page/package/ItemContent/Viewport/Content/", rows = Map + "/mapPage/mainTown/view/Content/";
+        string wear = "click Canvas/UIManager/itemShow(Clone)/view/Viewport/Content/cell/btnGroup/btn(Clone)";
+        string output = Play(new[] { "NewRoleLevel=45", "NewRoleItems=27#1,1050#1,101#1", "BossNeedCnt=0" }, "click " + Root + "/stateUI/bottomUI/roleBtn",
+            "click " + bag + "row_1/4/itemSlot(Clone)", wear, "wait 0.3", "click " + bag + "row_1/3/itemSlot(Clone)", wear, "wait 0.3",
+            "click " + bag + "row_0/2/itemSlot(Clone)", wear, "wait 0.3", "click " + Root + "/stateUI/bottomUI/mapBtn", "click " + Map + "/mapPage/btnGroup/btn(Clone)",
+            "click " + rows + "row(Clone)#1", "wait 0.3", "show Canvas/floatMsg(Clone)", "click " + rows + "row(Clone)", "click " + Tips + "/yesBtn", "wait 15",
+            "click " + rows + "row(Clone)#1", "click " + Tips + "/yesBtn", "wait 2", "show " + Battle + "/rolePool");
+        Assert.Contains("Canvas/floatMsg(Clone)/Text [active] 需要击败上一关BOSS", output);
+        Assert.Contains("/role(Clone)/roleName [active] 半兽营地首领", output);
+    }
+
     [Fact]
     public void EnterTownBuildsItsTabs()
     {

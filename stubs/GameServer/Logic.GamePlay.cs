@@ -498,7 +498,7 @@ namespace GameServer
             var mon = ConfigManager.GetConfigList<Monster>().FirstOrDefault(m => m.Name == cnf.MonName) ?? ConfigManager.GetConfigById<Monster>(5);
             var boss = Spawn(world.NewUid(), mon, 5, 4);
             boss.Hp = boss.MaxHp = cnf.Hp;
-            var list = RoundFight(role, boss, cnf.MonAtak, cnf.MonDef, 12, out _, out bool won);
+            var list = RoundFight(role, boss, cnf.MonAtak, cnf.MonDef, 1000, out _, out bool won);   // until one side falls
             var res = new ResTowerChallenge() { List = list, Succeed = won, CostTime = (list.Count - 1) * 1000 };
             if (won)
             {

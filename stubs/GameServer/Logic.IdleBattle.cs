@@ -69,19 +69,24 @@ namespace GameServer
             var map = PlanTable.ConfigManager.GetConfigById<PlanTable.MapInfo>(b.MapId);
             if (b.Monsters.Count == 0 && map != null)
             {
-                for (int i = 0; i < Math.Max(1, map.SpawnCnt); i++)
+                // the map's boss alone after BOSSNeedCnt kills on it (the setting BossNeedCnt in tests), an elite after SuperNeedCnt
+                bool boss = b.Kills >= (world.Settings.TryGetValue("BossNeedCnt", out string need) ? int.Parse(need) : map.BOSSNeedCnt);
+                for (int i = 0; i < (boss ? 1 : Math.Max(1, map.SpawnCnt)); i++)
                 {
-                    int monId = int.Parse(map.MonList[i % map.MonList.Count].Split('#')[0]);
+                    bool elite = !boss && i == 0 && b.SuperKills >= map.SuperNeedCnt;
+                    if (elite)
+                        b.SuperKills = 0;
+                    int monId = PickMonster(boss ? map.BossList : elite ? map.EliteList : map.MonList);
                     var cnf = PlanTable.ConfigManager.GetConfigById<PlanTable.Monster>(monId);
                     if (cnf == null)
                         continue;
-                    var mon = new Fighter() { Uid = world.NewUid(), MonId = monId, Hp = cnf.Hp, MaxHp = cnf.Hp, X = 6, Y = 2 + i * 2 % 6 };
+                    var mon = new Fighter() { Uid = world.NewUid(), MonId = monId, Hp = cnf.Hp, MaxHp = cnf.Hp, X = 6, Y = 2 + i * 2 % 6, Boss = boss };
                     b.Monsters.Add(mon);
                     data.RoleList.Add(new SpawnRole()
                     {
                         Uid = mon.Uid, Hp = mon.Hp, MaxHp = mon.MaxHp, CampType = CampType.Enemy,
                         Location = new Position() { X = mon.X, Y = mon.Y },
-                        BattleKind = new RoleBaseInfo() { RoleKind = RoleKind.RoleTypeMonster, MonId = monId, MonLevel = cnf.MonLevel, RoleName = cnf.Name },
+                        BattleKind = new RoleBaseInfo() { RoleKind = RoleKind.RoleTypeMonster, MonId = monId, MonLevel = cnf.MonLevel, RoleName = cnf.Name, MainLineBoss = boss },
                     });
                 }
             }
@@ -97,6 +102,10 @@ namespace GameServer
                 {
                     b.Monsters.Remove(target);
                     role.CountKill(target.MonId);
+                    b.Kills = target.Boss ? 0 : b.Kills + 1;
+                    b.SuperKills++;
+                    if (target.Boss)
+                        role.Info.UnlockMap = Math.Max(role.Info.UnlockMap, b.MapId);
                     var dead = new BattleRoleDead() { RoleUid = target.Uid, Belong = role.Info.UUID };
                     dead.ItemList.Add(world.GiveGoods(role.Info, 3, cnf.Exp));
                     if (map != null && map.GoldPerMin > 0)
@@ -131,6 +140,16 @@ namespace GameServer
                 int mp = Math.Min(b.MaxMp - b.Mp, Math.Max(1, b.MaxMp / 50));
                 RecoverRole(role, BattleType.MainBattle, hp, mp);
             }
+        }
+
+        // one monster id of a MapInfo list of "id#weight", by weight
+        private int PickMonster(List<string> list)
+        {
+            int roll = battleRandom.Next(list.Sum(e => int.Parse(e.Split('#')[1])));
+            foreach (var e in list)
+                if ((roll -= int.Parse(e.Split('#')[1])) < 0)
+                    return int.Parse(e.Split('#')[0]);
+            return 0;
         }
 
         private void RecoverRole(Role role, BattleType tp, int hp, int mp)
@@ -171,6 +190,7 @@ namespace GameServer
             {
                 role.Battle.MapId = req.MapId;
                 role.Battle.Monsters.Clear();
+                role.Battle.Kills = role.Battle.SuperKills = 0;
             }
             return new ResChangeMap() { Succeed = true };
         }

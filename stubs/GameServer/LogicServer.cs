@@ -154,12 +154,19 @@ namespace GameServer
             return new ResEnterGame();
         }
 
-        // The time away since the role's last logout; the idle battle's gains come with the battle's issue.
+        // The time away since the role's last logout and its gains on the role's map: the map's GoldPerMin gold and
+        // PerExp exp a minute, given as the idle battle gives its drops.
         private ISerializable OfflineReward(Session s, Role role, ReqOfflineReward req)
         {
             long away = role.LastOnline == 0 ? 0 : World.NowSeconds() - role.LastOnline;
             role.LastOnline = World.NowSeconds();
-            return new ResOfflineReward() { Long = (int)Math.Min(away, 24 * 3600) };
+            var res = new ResOfflineReward() { Long = (int)Math.Min(away, 24 * 3600) };
+            var map = PlanTable.ConfigManager.GetConfigById<PlanTable.MapInfo>(role.Info.MapId);
+            if (map != null)
+                foreach (var (id, gain) in new[] { (1, map.GoldPerMin * (long)res.Long / 60), (3, map.PerExp * (long)res.Long / 60) })
+                    if (gain > 0)
+                        res.List.Add(world.GiveGoods(role.Info, id, gain));
+            return res;
         }
 
         private ISerializable GetStorageData(Session s, Role role, ReqGetStorageData req)

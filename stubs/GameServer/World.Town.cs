@@ -154,6 +154,7 @@ namespace GameServer
         public int Hp, Mp, MaxHp, MaxMp;
         public bool Spawned;
         public int ReviveIn;
+        public int Kills, SuperKills;   // kills on the map since its boss, since its elite
         public readonly List<Fighter> Monsters = new List<Fighter>();
     }
 
@@ -163,5 +164,6 @@ namespace GameServer
         public int MonId;
         public int Hp, MaxHp;
         public int X, Y;
+        public bool Boss;
     }
 }
