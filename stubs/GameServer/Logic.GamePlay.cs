@@ -336,13 +336,7 @@ namespace GameServer
             role.InstanceMap = cnf.Id;
             role.InstanceLine = req.MId;
             role.Target = 0;
-            role.InstanceMobs.Clear();
-            foreach (var boss in cnf.BossList.Take(4))
-            {
-                var mon = ConfigManager.GetConfigById<Monster>(int.Parse(boss.Split('#')[0]));
-                if (mon != null)
-                    role.InstanceMobs.Add(Spawn(world.NewUid(), mon, 2 + role.InstanceMobs.Count, 2));
-            }
+            EnterLine(role, cnf);
             s.Send(MsgId.GameInstanceEnterMap, new ResGameInstanceEnterMap() { LeftSec = cnf.EnterTimeLimit > 0 ? data.LeftTime : 0 });
             // the map as the instance battle shows it: the role, the others on this line and the monsters
             var others = world.Roles.Values.Where(r => r != role && r.Online && r.InstanceMap == role.InstanceMap && r.InstanceLine == role.InstanceLine).ToList();
@@ -364,7 +358,7 @@ namespace GameServer
         {
             role.InstanceMap = 0;
             role.Target = 0;
-            role.InstanceMobs.Clear();
+            role.InstanceMobs = new List<SpawnRole>();
             return new ResGameInstanceLeave();
         }
 
@@ -397,9 +391,9 @@ namespace GameServer
             var f = Fighter(role);
             return new SpawnRole()
             {
-                Uid = role.Info.UUID, Hp = f.Hpmax, MaxHp = f.Hpmax, Mp = f.Mpmax, MaxMp = f.Mpmax, CampType = CampType.Friend,
+                Uid = role.Info.UUID, Hp = f.Hpmax, MaxHp = f.Hpmax, Mp = f.Mpmax, MaxMp = f.Mpmax, CampType = (CampType)role.Info.GuildId,
                 Location = new Position() { X = x, Y = y },
-                BattleKind = new RoleBaseInfo() { RoleKind = RoleKind.RoleTypePerson, RoleName = role.Info.Name, GuildId = role.Info.GuildId, GuildName = role.Info.GuildName },
+                BattleKind = new RoleBaseInfo() { RoleKind = RoleKind.RoleTypePerson, RoleName = role.Info.Name, GuildId = role.Info.GuildId, GuildName = role.Info.GuildName, Red = role.Info.PkPint >= 200 },
             };
         }
 

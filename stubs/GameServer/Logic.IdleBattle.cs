@@ -17,6 +17,7 @@ namespace GameServer
         {
             Handle<ReqBattleQuickDrug>(MsgId.BattleQuickDrug, BattleQuickDrug);
             Handle<ReqChangeMap>(MsgId.ChangeMap, ChangeMap);
+            Handle<ReqInputCheckLineString>(MsgId.InputCheckLineString, InputCheckLineString);
             new Thread(() =>
             {
                 while (true)
@@ -25,7 +26,11 @@ namespace GameServer
                     lock (world.Sync)
                         foreach (var role in world.Roles.Values)
                             if (role.Battle != null && role.Online && role.Info != null)
+                            {
                                 BattleRound(role);
+                                InstanceRound(role);
+                                CheckAlive(role);
+                            }
                 }
             }) { IsBackground = true, Name = "idle battle" }.Start();
         }
@@ -90,7 +95,7 @@ namespace GameServer
             if (target != null)
             {
                 var cnf = PlanTable.ConfigManager.GetConfigById<PlanTable.Monster>(target.MonId);
-                int dmg = Math.Max(1, battleRandom.Next(a.Atkmin, Math.Max(a.Atkmin, a.Atkmax) + 1) - cnf.AC);
+                int dmg = Blow(a.Atkmin, a.Atkmax, cnf.AC);
                 target.Hp = Math.Max(0, target.Hp - dmg);
                 var hit = new BattleDamage() { Uid = target.Uid, Dmg = dmg, HpCur = target.Hp };
                 if (target.Hp == 0)
@@ -108,7 +113,7 @@ namespace GameServer
             foreach (var mon in b.Monsters)
             {
                 var cnf = PlanTable.ConfigManager.GetConfigById<PlanTable.Monster>(mon.MonId);
-                int dmg = Math.Max(1, battleRandom.Next(cnf.Dc, Math.Max(cnf.Dc, cnf.DcMax) + 1) - a.Defmin);
+                int dmg = Blow(cnf.Dc, cnf.DcMax, a.Defmin);
                 b.Hp = Math.Max(0, b.Hp - dmg);
                 var hit = new BattleDamage() { Uid = role.Info.UUID, Dmg = dmg, HpCur = b.Hp };
                 data.ListOfDmg.Add(new BattleSkillDmg() { Attacker = mon.Uid, MaxHp = mon.MaxHp, UseSkill = 1, TargetDmg = { hit } });

@@ -11,7 +11,7 @@ static class Prefabs
     {
         ["hotupdate"] = new[] { ".=ILRuntimeAdapter.HotUpdate", "Dialog|!inactive" },
         ["root"] = new[] { "countPage=CountPage", "countPage|!inactive", "stateUI=TopUI", "question|!inactive", "loading|!inactive",
-            "broadcast=Broadcast" },
+            "broadcast=Broadcast", "question/image/code|UnityEngine.UI.Image|" },
         ["login/login"] = new[] { ".=Login", "serverList/listOfSer/Viewport/Content/server=ServerInfo",
             "serverList|!inactive", "assign|!inactive", "pwdPage|!inactive", "bulletin|!inactive",
             "pwdPage/account|UnityEngine.UI.InputField|", "pwdPage/oldInput|UnityEngine.UI.InputField|", "pwdPage/pwd1|UnityEngine.UI.InputField|" },
