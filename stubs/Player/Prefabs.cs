@@ -11,7 +11,7 @@ static class Prefabs
     {
         ["hotupdate"] = new[] { ".=ILRuntimeAdapter.HotUpdate", "Dialog|!inactive" },
         ["root"] = new[] { "countPage=CountPage", "countPage|!inactive", "stateUI=TopUI", "question|!inactive", "loading|!inactive",
-            "broadcast=Broadcast",
+            "broadcast=Broadcast", "question/image/code|UnityEngine.UI.Image|",
             // each set of toggles the code treats as tabs sits in a ToggleGroup (one on at a time), as in the prefabs
             "stateUI/bottomUI|UnityEngine.UI.ToggleGroup|", "stateUI/bottomUI/battleBtn|UnityEngine.UI.Toggle|isOn=true;group=..",
             "stateUI/bottomUI/mapBtn|UnityEngine.UI.Toggle|group=..", "stateUI/bottomUI/roleBtn|UnityEngine.UI.Toggle|group=..",
