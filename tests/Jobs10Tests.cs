@@ -165,7 +165,7 @@ public class Jobs10Tests
         Assert.Contains(page + "/txtNum [inactive] 1转", output);   // back to the battle page (切换到战斗ui)
         Assert.Contains(Root + "/stateUI/topUI/name [active] j10  Lv.43", output);
         Assert.Contains(Wear + "/statePage/battleCnt [active] 战斗力:8305", output);   // 8347 with the taken-off gear's attributes
-        Assert.Contains(Wear + "/weapon/itemSlot [inactive]", output);
+        Assert.Contains(Wear + "/weapon/Text [active]", output);   // the slot is empty
     }
 
     [Fact]
