@@ -188,6 +188,16 @@ public class Jobs10Tests
     }
 
     [Fact]
+    public void SevenDayStonesStackForTwoPractices()
+    {
+        string page = Page + "/practice";   // the day-1 reward's 1000 强化石 join the 10 the role starts with
+        string output = Run("btn", "click " + Page + "/rewardPage/btnGroup/tab(Clone)", "click " + Page + "/rewardPage/sevenDay/list/Viewport/Content/row",
+            "wait 1", "click " + Play + "/pageBg/btnGroup/Viewport/Content/btn(Clone)#11", "wait 0.5", "click " + page + "/btnAwake", "wait 1",
+            "click " + page + "/btnAwake", "wait 1", "show " + page + "/txtNeed");
+        Assert.Contains(page + "/txtNeed [active] 需求物：金币x1万  强化石x50", output);   // level 3's: both passed
+    }
+
+    [Fact]
     public void TowerChallengeAndItsRank()
     {
         string page = Page + "/tower";

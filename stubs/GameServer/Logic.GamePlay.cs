@@ -55,22 +55,31 @@ namespace GameServer
             return changes;
         }
 
-        // takes the "itemId#count" costs if the role has them all; null (and the error sent) if not
+        // takes the "itemId#count" costs if the role has them all, counted and taken over every entry of the id as
+        // Goods.Give makes them (equipment one per piece); null (and the error sent) if not
         private List<Item> TakeAll(Session s, Role role, MsgId msgId, IEnumerable<string> costs)
         {
             var need = costs.Select(c => c.Split('#')).Where(p => p.Length >= 2)
                 .Select(p => new { Id = int.Parse(p[0]), Count = long.Parse(p[1]) }).ToList();
             foreach (var n in need)
             {
-                var stack = Goods.FindById(role, n.Id);
-                if (stack == null || stack.Count < n.Count)
+                if (world.GoodsCount(role.Info, n.Id) < n.Count)
                 {
                     var cnf = extendOfConfig.GetConfigById<PlanTable.Item>(n.Id);
                     s.Error(msgId, (cnf == null ? "材料" : cnf.Name) + "不足", 1);
                     return null;
                 }
             }
-            return need.Select(n => Goods.Take(role, Goods.FindById(role, n.Id), n.Count)).ToList();
+            var taken = new List<Item>();
+            foreach (var n in need)
+                for (long left = n.Count; left > 0; )
+                {
+                    var stack = Goods.FindById(role, n.Id);
+                    long count = Math.Min(left, stack.Count);
+                    taken.Add(Goods.Take(role, stack, count));
+                    left -= count;
+                }
+            return taken;
         }
 
         private static int DaysSinceFirst(Role role)

@@ -132,7 +132,7 @@ namespace GameServer
         {
             foreach (var change in changes.Where(c => c.ChangeType == ChangeType.Add && c.ItemId != ExpId))
             {
-                if (change.ItemUUID == 0 && change.IsEquip())
+                if (change.ItemUUID == 0)
                     change.ItemUUID = world.NewUid();
                 Put(role, change);
             }

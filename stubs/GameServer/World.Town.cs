@@ -33,10 +33,11 @@ namespace GameServer
             return itemId == 1 || itemId == 2;
         }
 
-        // an item of the item table, typed as the client types it (ItemShow.GetItemType)
+        // an item of the item table, typed as the client types it (ItemShow.GetItemType), with the table's Star
         public Item NewGoods(int itemId, long count)
         {
-            return new Item() { ItemUUID = NewUid(), ItemId = itemId, Count = count, ItemType = ItemShow.GetItemType(itemId) };
+            return new Item() { ItemUUID = NewUid(), ItemId = itemId, Count = count, ItemType = ItemShow.GetItemType(itemId),
+                Star = PlanTable.ConfigManager.GetConfigById<PlanTable.Item>(itemId)?.Star ?? 0 };
         }
 
         public static Item Change(Item item, ChangeType type, long count)
