@@ -36,7 +36,7 @@ public class Jobs9Tests
     {
         string output = Run("bag9", "click " + Bag + "/row_0/4/itemSlot(Clone)", "show " + Show + "/btnGroup",
             "click Canvas/UIManager/itemShow(Clone)/bgMask",
-            "click " + Bag + "/row_1/0/itemSlot(Clone)", "click " + Show + "/btnGroup/btn(Clone)", "wait 0.5",
+            "click " + Bag + "/row_1/0/itemSlot(Clone)", "click " + Show + "/btnGroup/btn(Clone)", "wait 0.5", "show " + Bag + "/row_1/0",
             "click " + Page + "/package/packKind/item", "click " + Bag + "/row_0/1/itemSlot(Clone)", "click " + Show + "/btnGroup/btn(Clone)",
             CountOk, "click " + Tip + "/yesBtn", "wait 0.5",
             "click " + Bag + "/row_0/4/itemSlot(Clone)", "click " + Show + "/btnGroup/btn", CountOk, "click " + Tip + "/yesBtn", "wait 0.5",
@@ -44,6 +44,7 @@ public class Jobs9Tests
             "show " + Wear + "/helmat/itemSlot/name", "show " + Wear + "/statePage/time", "show " + Root + "/stateUI/topUI/gold/val");
         Assert.Contains(Show + "/btnGroup/btn(Clone)/val [active] 左指", output);
         Assert.Contains(Show + "/btnGroup/btn(Clone)/val [active] 右指", output);
+        Assert.Contains(Bag + "/row_1/0/itemSlot(Clone) [inactive]", output);   // the worn one leaves the bag at once
         Assert.Contains(Wear + "/helmat/itemSlot/name [active] 布衣头盔", output);
         Assert.Contains(Wear + "/statePage/time [active] 2倍剩余:1天23小时59分", output);
         Assert.Contains("/topUI/gold/val [active] 20.03万", output);   // 200000 + 20 × 15
