@@ -117,12 +117,14 @@ public class Jobs10Tests
         string output = Run("btn(Clone)#6", "show " + list + "/page/view/Content/row", "click " + list + "/page/view/Content/row/btn", "wait 0.3",
             "click " + list + "/childPage/view/Content/row/btn", "wait 0.5", "show " + Tips + "/msgWin", "click " + Tips + "/yesBtn", "wait 1",
             "show " + Play + "/instanceBattlePage", "click " + Play + "/instanceBattlePage/close", "wait 0.3", "click " + Tips + "/yesBtn",
-            "wait 1", "show " + Play + "/instanceBattlePage/mapName");
+            "wait 1", "show " + Play + "/instanceBattlePage/mapName", "click " + Root + "/stateUI/bottomUI/battleBtn",
+            "show " + Root + "/uiGroup/battlePage(Clone)/chat/chatList");
         Assert.Contains("/row/name [active] 矿洞", output);
         Assert.Contains("msg [active] <color=red>需求下列物品进入该副本</color>\\n副本停留时间 1440分钟", output);
         Assert.Contains(Play + "/instanceBattlePage/mapName [active] 矿洞1号", output);
         Assert.Contains(Play + "/instanceBattlePage/time [active] 副本停留时间剩余23小时59分", output);
         Assert.Contains(Play + "/instanceBattlePage/mapName [inactive] 矿洞1号", output);   // left
+        Assert.Matches("\\[系统\\]: <color=#\\w+>(强化石|精炼石) 被发现", output);   // the ore of the stay
     }
 
     [Fact]
@@ -201,12 +203,12 @@ public class Jobs10Tests
         Assert.Contains(page + "/txtNeed [active] 需求物：金币x1万  强化石x50", output);   // level 3's: both passed
     }
 
-    // the role wears 神兵·开天 (the bag's row_1/5) first
+    // the role wears 神兵·开天 (the bag's row_1/3) first
     [Fact]
     public void TowerFloorIsWonAndItsRank()
     {
         string page = Page + "/tower";
-        string output = Run(null, "click " + Root + "/stateUI/bottomUI/roleBtn", "click " + Root + "/uiGroup/rolePage(Clone)/page/package/ItemContent/Viewport/Content/row_1/5/itemSlot(Clone)",
+        string output = Run(null, "click " + Root + "/stateUI/bottomUI/roleBtn", "click " + Root + "/uiGroup/rolePage(Clone)/page/package/ItemContent/Viewport/Content/row_1/3/itemSlot(Clone)",
             "click Canvas/UIManager/itemShow(Clone)/view/Viewport/Content/cell/btnGroup/btn(Clone)", "wait 0.5", "click " + Root + "/stateUI/bottomUI/missionBtn", "wait 1",
             "click " + Play + "/pageBg/btnGroup/Viewport/Content/btn(Clone)#12", "wait 0.5", "show " + page + "/btnStart", "click " + page + "/btnStart", "wait 1",
             "show " + page + "/roundBattle/rolePool", "wait 11", "show " + Tips, "click " + Tips + "/confirmBtn", "show " + page + "/btnStart",

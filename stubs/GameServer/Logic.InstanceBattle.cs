@@ -3,7 +3,7 @@
 // monster or a player of another camp, the camp being the guild id) or else the line's first monster, the monsters
 // strike it, and its round goes to every role on the line. A player killed by another gets BeingKilledNotify, the
 // killer KilledPersonNotify and PkPointNotify; a mining line (Kind 2) gives
-// a stone of the item table (StdMode 宝石) every ten seconds while the role stays.
+// a stone as the role comes and every ten seconds while it stays: the blacksmith's (EquipSlotMaterial) or the refiner's (RefineNeed).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,10 +100,11 @@ namespace GameServer
                     blow.DeadRole.Add(new BattleRoleDead() { RoleUid = role.Info.UUID });
                 data.ListOfDmg.Add(new BattleSkillDmg() { Attacker = m.Uid, MaxHp = m.MaxHp, UseSkill = 1, TargetDmg = { blow } });
             }
-            if (cnf.Kind == 2 && ++role.Mined % 10 == 0)
+            if (cnf.Kind == 2 && role.Mined++ % 10 == 0)
             {
-                var stones = ConfigManager.GetConfigList<PlanTable.Item>().Where(i => i.StdMode == ItemStdMode.宝石).ToList();
-                data.DeadRoles.Add(new BattleRoleDead() { Belong = role.Info.UUID, ItemList = { world.GiveGoods(role.Info, stones[battleRandom.Next(stones.Count)].Id, 1) } });
+                var g = ConfigManager.GetGlobalData();
+                int stone = battleRandom.Next(2) == 0 ? g.EquipSlotMaterial : int.Parse(g.RefineNeed.Split('#')[0]);
+                data.DeadRoles.Add(new BattleRoleDead() { Belong = role.Info.UUID, ItemList = { world.GiveGoods(role.Info, stone, 1) } });
             }
             foreach (var r in line)
                 r.Battle.Session.Send(MsgId.BattleDataNotify, new BattleDataNotify() { BattleTp = BattleType.InstanceBattle, Data = data });
