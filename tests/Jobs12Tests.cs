@@ -117,14 +117,13 @@ public class Jobs12Tests
     [Fact]
     public void DiamondOpensSpendingRewardPage()
     {
-        string shop = Root + "/gameShop(Clone)", login = Programs.LoginPage + "/prelogin/", output;
+        string shop = Root + "/gameShop(Clone)", output;
         Process server = Programs.StartServer("NewRoleItems=2#2000");
         try
         {
             Programs.RunPlayer(Programs.EnterGame("g1").Concat(new[] { "click " + Root + "/stateUI/topUI/name", "type " + Tip + "/input g2",
                 "click " + Tip + "/yesBtn", "wait 1" }).ToArray());   // renaming spends 1000 元宝; then log in again
-            output = Programs.RunPlayer(new[] { "wait 4", "type " + login + "account g1", "type " + login + "pwd g1" }.Concat(Programs.LogIn())
-                .Concat(new[] { "wait 2", "click " + Root + "/stateUI/topUI/diamond", "show " + shop, "click " + shop + "/page/back", "show " + shop }).ToArray());
+            output = Programs.RunPlayer(Programs.LogInAs("g1").Concat(new[] { "wait 2", "click " + Root + "/stateUI/topUI/diamond", "show " + shop, "click " + shop + "/page/back", "show " + shop }).ToArray());
         }
         finally { Programs.Stop(server); }
         Assert.Contains(shop + "/page/chargeInfo [active] 当前元宝消费:1000", output);

@@ -94,8 +94,7 @@ public class Jobs7Tests
         try
         {
             Programs.RunPlayer(Programs.EnterGame("e1"));
-            string output = Programs.RunPlayer(new[] { "wait 4", "type " + Login + "/prelogin/account e1", "type " + Login + "/prelogin/pwd e1" }
-                .Concat(Programs.LogIn()).Concat(new[] { "wait 4", "show " + Tip, "show Canvas/UIManager/root(Clone)/stateUI/topUI/name",
+            string output = Programs.RunPlayer(Programs.LogInAs("e1").Concat(new[] { "wait 4", "show " + Tip, "show Canvas/UIManager/root(Clone)/stateUI/topUI/name",
                 "show Canvas/UIManager/root(Clone)/loading", "show Canvas/createRole(Clone)" }).ToArray());
             Assert.Contains("msg [active] 挂机时长", output);
             Assert.Contains(Tip + "/itemList/view/con/itemSlot(Clone)/name [active] 经验", output);   // map 1's PerExp a minute

@@ -90,6 +90,13 @@ public static class Programs
         return new[] { "click " + LoginPage + "/prelogin/loginBtn", "wait 1", "click " + LoginPage + "/serverList/startBtn", "wait 2" };
     }
 
+    // player lines for a fresh start with an existing account: type ACCOUNT (password = ACCOUNT), then LogIn
+    public static string[] LogInAs(string account)
+    {
+        return new[] { "wait 4", "type " + LoginPage + "/prelogin/account " + account, "type " + LoginPage + "/prelogin/pwd " + account }
+            .Concat(LogIn()).ToArray();
+    }
+
     public static string RunPlayer(string data, params string[] commands)
     {
         var player = Start(Build("Player/Player.exe"), "--data \"" + data + "\"", true);
