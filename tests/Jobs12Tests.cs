@@ -77,7 +77,8 @@ public class Jobs12Tests
         try
         {
             output = Programs.RunPlayer(data, Programs.EnterGame("s1").Concat(Redeem).Concat(new[] { "click " + Option + "/page/closeSkillEffect", "click " + Option + "/page/qualitySetting/high",
-            "type " + Option + "/page/DrugContent/hpRecover/Rate 95", "click " + Option + "/page/DrugContent/hpRecover",
+            "type " + Option + "/page/DrugContent/hpRecover/Rate 95", "type " + Option + "/page/DrugContent/mpRecover/Rate 40%",
+            "click " + Option + "/page/DrugContent/hpRecover",
             "click " + Option + "/page/DrugContent/hpRecover/setBtn", "click " + Tip + "/itemList/view/con/itemSlot(Clone)", "click " + Tip + "/yesBtn",
             "show " + Option + "/page", "show " + drugs, "wait 12", "show " + drugs,
             "click " + Option + "/page/exit", "click " + Tip + "/yesBtn", "wait 1", "show " + Option }).ToArray());
@@ -90,6 +91,7 @@ public class Jobs12Tests
         Assert.Contains("skillEffect\ts:False", prefs);                                      // kept by PlayerCache
         Assert.Contains("qualitySet\ts:True", prefs);
         Assert.Contains("血药百分比\ts:95", prefs);
+        Assert.Contains("蓝药百分比\ts:40", prefs);                                       // typed with the shown percent sign
         Assert.Contains("自动血药\ts:True", prefs);
         Assert.Contains("血药\ts:31", prefs);
         Assert.Contains("page/closeSkillEffect [active] [off]", output);

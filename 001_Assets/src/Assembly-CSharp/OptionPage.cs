@@ -280,7 +280,7 @@ public class OptionPage : MonoBehaviour
         rateText.text = $"{mpRate}%";
         rateText.onEndEdit.AddListener((str) =>
         {
-            if (int.TryParse(str, out var val))
+            if (int.TryParse(str.Trim().TrimEnd('%'), out var val))
                 mpRate = val;
             else
                 mpRate = 5;
@@ -367,7 +367,7 @@ public class OptionPage : MonoBehaviour
         hpRate.text = $"{OptionPage.hpRate}%";
         hpRate.onEndEdit.AddListener((str) =>
         {
-            if (int.TryParse(str, out var val))
+            if (int.TryParse(str.Trim().TrimEnd('%'), out var val))
                 OptionPage.hpRate = val;
             else
                 OptionPage.hpRate = 5;
