@@ -31,6 +31,10 @@ namespace Battle
                 {
                     pathList.Add(bestPoint);
                     start = bestPoint;
+                    if (start == end)
+                    {
+                        break;
+                    }
                 }
             }
 
