@@ -392,7 +392,7 @@ namespace Game
 
             if (roleNetBean == null || roleNetBean != null && roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypeMonster)
             {
-                var cnf = extendOfConfig.GetConfigById<PlanTable.Monster>(roleNetBean.BattleKind.MonId);
+                var cnf = roleNetBean == null ? null : extendOfConfig.GetConfigById<PlanTable.Monster>(roleNetBean.BattleKind.MonId);
                 if (cnf != null)
                 {
                     ResourcesLoader.GetSound("mon/" + cnf.DcSound, (AudioClip clip) => { PlaySound(clip); });
@@ -487,7 +487,7 @@ namespace Game
             {
                 if (roleNetBean == null || roleNetBean != null && roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypeMonster)
                 {
-                    var cnf = extendOfConfig.GetConfigById<PlanTable.Monster>(roleNetBean.BattleKind.MonId);
+                    var cnf = roleNetBean == null ? null : extendOfConfig.GetConfigById<PlanTable.Monster>(roleNetBean.BattleKind.MonId);
                     if (cnf == null)
                     {
                         ResourcesLoader.GetSound("skill/12011",
