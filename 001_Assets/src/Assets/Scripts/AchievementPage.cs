@@ -15,6 +15,7 @@ public class AchievementPage : MonoBehaviour
         content = transform.Find("page/view/Content");
         UtilsExtend.CloseAllChild(content, false);
 
+        achieve.Clear();
         foreach (Achieve value in ConfigManager.GetConfigList<Achieve>()) {
             if (achieve.ContainsKey(value.Group)) {
                 achieve[value.Group].Add(value);
