@@ -82,15 +82,17 @@ public class StrengthEquip : MonoBehaviour {
 			account.SlotList.Add(slotData);
 		}
 		var config = extendOfConfig.GetConfigById<PlanTable.EquipSlotStrength>(slotData.StrengthLevel + 1);
-		var array = config.Item.Split('#');
-		int.TryParse(array[0], out var itemType);
-		int.TryParse(array[1], out var itemCnt);
-		ItemSlot itemSlotCtl;
-		if (needItem.childCount > 0)
-			itemSlotCtl = needItem.GetChild(0).GetComponent<ItemSlot>();
-		else
-			itemSlotCtl = Instantiate(ResourcesLoader.getItemSlotPrefab(), needItem).GetComponent<ItemSlot>();
-		itemSlotCtl.Show(itemType, itemCnt);
+		if (config != null) {
+			var array = config.Item.Split('#');
+			int.TryParse(array[0], out var itemType);
+			int.TryParse(array[1], out var itemCnt);
+			ItemSlot itemSlotCtl;
+			if (needItem.childCount > 0)
+				itemSlotCtl = needItem.GetChild(0).GetComponent<ItemSlot>();
+			else
+				itemSlotCtl = Instantiate(ResourcesLoader.getItemSlotPrefab(), needItem).GetComponent<ItemSlot>();
+			itemSlotCtl.Show(itemType, itemCnt);
+		}
 		if (slotData.StrengthLevel > 0) {
 			var attribute = new LogicSer.Attribute();
 			var curConfig = extendOfConfig.GetConfigById<PlanTable.EquipSlotStrength>(slotData.StrengthLevel);
@@ -105,7 +107,7 @@ public class StrengthEquip : MonoBehaviour {
 			attributeContent.CloseAllChild();
 			percentAttribute.text = "";
 		}
-		needGold.text = "需求金币数" + config.NeedGold.NumShowChinese();
+		needGold.text = config != null ? "需求金币数" + config.NeedGold.NumShowChinese() : "";
 	}
 	
 	private void Strength() {
