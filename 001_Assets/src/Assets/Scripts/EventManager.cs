@@ -138,7 +138,7 @@ public class EmEvent
 
     public void Invoke()
     {
-        foreach (var l in _allListener)
+        foreach (var l in _allListener.ToArray())
         {
             if (l != null)
             {
