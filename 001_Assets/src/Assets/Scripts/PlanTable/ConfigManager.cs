@@ -45,6 +45,11 @@ namespace PlanTable
             {
                 monsterMap[item.Name] = item;
             }
+            var skillItems = GetConfigList<Magic>();
+            foreach (var item in skillItems)
+            {
+                skillNameMap[item.MagName] = item;
+            }
             var skillLevelItems = GetConfigList<MagicLevelUp>();
 
             foreach (var item in skillLevelItems)
