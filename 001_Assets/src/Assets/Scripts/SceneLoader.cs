@@ -79,7 +79,7 @@ public class SceneLoader : MonoBehaviour
 
     void Update()
     {
-        if (async != null && (int)(async.progress * 100) == 100)
+        if ((async != null && (int)(async.progress * 100) == 100) || invoke)
         {
             async = null;
             StartCoroutine( WaitTask(0.1f));
