@@ -50,6 +50,10 @@ public class Trade : MonoBehaviour
                 }, true);
                 lastFunction = () =>
                {
+                   if (thread != null)
+                   {
+                       UIManager.GetInstance().StopCoroutine(thread);
+                   }
                    thread = UIManager.GetInstance().StartCoroutine(LoadAllSellingList());
                };
             }
