@@ -116,7 +116,10 @@ public class VideoAd : MonoBehaviour
             }
 
             var plus = UtilsExtend.CurTimeOfMills() - timeShow;
-            completeAction.Invoke();
+            if (completeAd)
+            {
+                completeAction.Invoke();
+            }
             
         }
 
