@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Issue 10: the jobs of the GamePlay page (sign-in, seven days, achievements, compendium, equipment collection, tasks,
@@ -108,6 +109,8 @@ public class Jobs10Tests
         Assert.Contains(gold + "/btn11/price [active] 金币抽奖券", output);
         Assert.Contains("msg [active] 确定开始抽奖吗?", output);
         Assert.Contains("msg [active] 恭喜获得", output);
+        int rewards = PlanTable.ConfigManager.GetConfigList<PlanTable.Lottery>().Where(l => l.Group <= 4).Select(l => l.Item.Split('#')[0]).Distinct().Count();
+        Assert.True(rewards > 1 && Regex.Matches(output, "RewardList/Viewport/Content/[^/\\n]+/name \\[active\\] ").Count == rewards, output);  // every reward
     }
 
     [Fact]

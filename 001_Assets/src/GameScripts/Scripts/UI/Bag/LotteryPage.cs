@@ -61,9 +61,10 @@ public class LotteryPage : MonoBehaviour
         var IdList = map.Keys.OrderByDescending(c => c).ToList();
         for (int index = 0; index < IdList.Count; index++)
         {
-            index = content.ReloadViewListWithOldChild(index, ResourcesLoader.getItemSlotPrefab(), (child) =>
+            var id = IdList[index];
+            content.ReloadViewListWithOldChild(index, ResourcesLoader.getItemSlotPrefab(), (child) =>
             {
-                child.GetComponent<ItemSlot>().Show(IdList[index], 1).ClickEventOpenDialog();
+                child.GetComponent<ItemSlot>().Show(id, 1).ClickEventOpenDialog();
             });
 
             if (index % 15 == 0)
@@ -170,9 +171,10 @@ public class LotteryPage : MonoBehaviour
         var IdList = map.Keys.OrderByDescending(c => c).ToList();
         for (int index = 0; index < IdList.Count; index++)
         {
-            index = content.ReloadViewListWithOldChild(index, ResourcesLoader.getItemSlotPrefab(), (child) =>
+            var id = IdList[index];
+            content.ReloadViewListWithOldChild(index, ResourcesLoader.getItemSlotPrefab(), (child) =>
             {
-                child.GetComponent<ItemSlot>().Show(IdList[index], 1).ClickEventOpenDialog();
+                child.GetComponent<ItemSlot>().Show(id, 1).ClickEventOpenDialog();
             });
 
             if (index % 15 == 0)
