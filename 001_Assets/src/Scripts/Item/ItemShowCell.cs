@@ -175,15 +175,15 @@ public class ItemShowCell : MonoBehaviour
                 if (equip.ItemType == EquipType.ItemTypeCLOTHMAN || equip.ItemType == EquipType.ItemTypeFashionWeapon
                     || equip.ItemType == EquipType.ItemTypeRING || equip.ItemType == EquipType.ItemTypeNECKLACE)
                 {
-                    data.Atkmin *= (100 + equip.Level * 2) / 100;
-                    data.Atkmax *= (100 + equip.Level * 2) / 100;
+                    data.Atkmin = data.Atkmin * (100 + equip.Level * 2) / 100;
+                    data.Atkmax = data.Atkmax * (100 + equip.Level * 2) / 100;
                     //成功奖励
                     levelAdd.Add(itemAdd.Success);
                 }
                 else
                 {
-                    data.Defmin *= (100 + equip.Level * 2) / 100;
-                    data.Defmax *= (100 + equip.Level * 2) / 100;
+                    data.Defmin = data.Defmin * (100 + equip.Level * 2) / 100;
+                    data.Defmax = data.Defmax * (100 + equip.Level * 2) / 100;
                     levelAdd.Add(itemAdd.Success);
                 }
                 //能量加成
