@@ -269,7 +269,7 @@ namespace PlanTable
             , Reward2 = new List<string> { {"3#25"}, {"4#25"}, }
             , Reward3 = new List<string> { {"3#30"}, {"4#30"}, }
             , Reward4 = new List<string> { {"3#35"}, {"4#35"}, }
-            , Reward5 = new List<string> { {"3#40"}, {"4#40.7#5"}, }
+            , Reward5 = new List<string> { {"3#40"}, {"4#40"}, {"7#5"}, }
             , LevelNeed = 39
             , EquipNeeds = new List<string> { {"1018"}, {"1050"}, {"1082"}, {"1114"}, {"1146"}, {"1178"}, {"1210"}, {"1242"}, {"1274"}, }
             });
