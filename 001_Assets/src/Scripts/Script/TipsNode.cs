@@ -74,7 +74,7 @@ public class TipsNode : MonoBehaviour
         }
         initAllNodeState();
         //捕捉 时间过的话 就自动退出
-        CloseTipsTask = UIManager.NewTask((long)endTime * 1000, () => CloseTips());
+        CloseTipsTask = UIManager.NewTask((long)(endTime * 1000), () => CloseTips());
     }
     TaskHelper.GameTaskCell CloseTipsTask;
     /// <summary>
@@ -118,7 +118,7 @@ public class TipsNode : MonoBehaviour
 
         pageNode.SetActive(false);
         //捕捉 时间过的话 就自动退出
-        CloseTipsTask = UIManager.NewTask((long)endTime * 1000, () => CloseTips());
+        CloseTipsTask = UIManager.NewTask((long)(endTime * 1000), () => CloseTips());
     }
     public void Alert(string notice, Action call = null,bool maskClose = false)
     {
@@ -138,6 +138,7 @@ public class TipsNode : MonoBehaviour
         Utils.ButtonEvent(confirmBtn, () =>
          {
              CloseTips();
+             Utils.ButtonUnset(bgMask);
              call?.Invoke();
          });
 
