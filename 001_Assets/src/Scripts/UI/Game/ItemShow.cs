@@ -33,7 +33,7 @@ public class ItemShow : MonoBehaviour
         RectTransform tm = content.GetComponent<RectTransform>();
         if (list.Length > 2)
         {
-            tm.sizeDelta = new Vector2(1080 + (list.Length - 2), 200);
+            tm.sizeDelta = new Vector2(1080 + (list.Length - 3) * 360, 200);
         }
         else
         {
