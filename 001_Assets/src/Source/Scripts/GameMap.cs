@@ -47,7 +47,8 @@ public class GameMap : MonoBehaviour
 
         EventManager.Add(EventManager.EType.Mail_StateChanged, () =>
         {
-            loadMainTown();
+            if (group.GetChild(0).GetComponent<Toggle>().isOn)
+                loadMainTown();
         });
     }
 
