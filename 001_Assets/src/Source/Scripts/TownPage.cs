@@ -56,6 +56,7 @@ public class TownPage : MonoBehaviour
         {
             Utils.Find<Text>(child, "Text").text = "驿站";
             var toggle = child.GetComponent<Toggle>();
+            mailToggleBtn = toggle.transform;
             toggle.onValueChanged.RemoveAllListeners();
             toggle.onValueChanged.AddListener(val =>
             {
