@@ -33,7 +33,7 @@ public class Strengthen : MonoBehaviour
                 item.StrengthAttribute.Clear();
                 item.StrengthAttribute.AddRange(res.StrengthAttribute);
                 var cfgLevel = ConfigManager.GetConfigById<EquipStrengthUp>(item.Level + 1);
-                Refresh(cfgLevel);
+                if (cfgLevel != null) Refresh(cfgLevel);
             });
         });
 
@@ -139,6 +139,7 @@ public class Strengthen : MonoBehaviour
     private void OnEnable()
     {
         if (transform.Find("imgSlot").childCount == 0) return;
+        RemoveNeed();
         var cfg =
             ConfigManager.GetConfigById<EquipStrengthUp>(transform.Find("imgSlot").GetChild(0).GetComponent<ItemSlot>()
                 .GetItem().Level + 1);
@@ -164,6 +165,7 @@ public class Strengthen : MonoBehaviour
         }
 
         var num = 4;
+        var slotIndex = 0;
         for (var i = 0; i < num; i++)
         {
             if (i >= items.Count)
@@ -174,13 +176,13 @@ public class Strengthen : MonoBehaviour
             var item = items[i];
 
             var count = item.Count > num ? num : item.Count;
-            for (var j = 0; j < count; j++)
+            for (var j = 0; j < count && slotIndex < num; j++)
             {
-                var slot = transform.Find(string.Format("imgSlot_{0}", i));
+                var slot = transform.Find(string.Format("imgSlot_{0}", slotIndex));
                 Instantiate(ResourcesLoader.getItemSlotPrefab(), slot)
                     .GetComponent<ItemSlot>().Show(item.ItemId, 1);
 
-                i++;
+                slotIndex++;
             }
         }
     }
