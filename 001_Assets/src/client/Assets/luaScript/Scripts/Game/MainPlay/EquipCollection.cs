@@ -178,6 +178,11 @@ public class EquipCollectionSlot : MonoBehaviour
                 if(cnf.LevelNeed > ServerData.RoleLevel())
                 {
                     slot.SetBlack();
+                    Extend.SetRedDotOff(child);
+                    Utils.Btn(child,() =>
+                    {
+                        ExtentOfTips.Fly("等级不足,收集未解锁");
+                    });
                     return;
                 }
                 Extend.SetRedDotOff(child);
