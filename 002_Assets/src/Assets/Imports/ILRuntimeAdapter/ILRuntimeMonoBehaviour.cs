@@ -2,6 +2,7 @@ using ILRuntime.CLR.Method;
 using ILRuntime.Runtime.Enviorment;
 using ILRuntime.Runtime.Intepreter;
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
@@ -39,12 +40,21 @@ namespace ILRuntimeAdapter
             this.Name = instance.Type.FullName;
         }
 
+        HashSet<string> mMissingMethods = new HashSet<string>();
         void Call(ref IMethod method, string methodName, params object[] args)
         {
             if (ILInstance == null) return;
 
             if (method == null)
+            {
+                if (mMissingMethods.Contains(methodName)) return;
                 method = ILInstance.Type.GetMethod(methodName, args.Length);
+                if (method == null)
+                {
+                    mMissingMethods.Add(methodName);
+                    return;
+                }
+            }
             ILRuntimeScript.Invoke(method, this.ILInstance, args);
         }
 
