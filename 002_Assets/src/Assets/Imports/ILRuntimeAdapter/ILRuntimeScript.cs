@@ -71,7 +71,7 @@ namespace ILRuntimeAdapter
             });
             if (pdbBytes == null)
             {
-                yield break;
+                Debug.LogWarning("PDB not found, loading assembly without symbols");
             }
 
             LoadAssembly(dllBytes, pdbBytes, finishCallback);
