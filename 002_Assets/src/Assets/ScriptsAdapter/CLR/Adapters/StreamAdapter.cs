@@ -42,7 +42,7 @@ namespace ILRuntimeAdapter
         static Read_25Info mRead_25 = new Read_25Info();
         class Read_25Info : CrossBindingMethodInfo
         {
-            static Type[] pTypes = new Type[] { typeof(byte[]), typeof(int), typeof(int), typeof(int) };
+            static Type[] pTypes = new Type[] { typeof(byte[]), typeof(int), typeof(int) };
             public Read_25Info() : base("Read") { }
             protected override Type ReturnType { get { return typeof(int); } }
             protected override Type[] Parameters { get { return pTypes; } }
