@@ -175,7 +175,7 @@ namespace Serializer
         }
         private void writeString(string value)
         {
-            byte[] b = string.IsNullOrEmpty(value) ? new byte[0] : Encoding.Default.GetBytes(value);
+            byte[] b = string.IsNullOrEmpty(value) ? new byte[0] : Encoding.UTF8.GetBytes(value);
             writeLength((ulong)b.Length);
             mBuffer.Write(b, 0, b.Length);
         }

@@ -2971,7 +2971,7 @@ namespace Serializer
 
             byte[] b = new byte[l];
             GetArray(ref b, (UInt64)l);
-            return Encoding.Default.GetString(b);
+            return Encoding.UTF8.GetString(b);
         }
 
         private ushort readUInt16()
