@@ -38,7 +38,7 @@ public class ConfigTableTests
     }
 
     // UIManager.CheckUnlockSystem / CheckUnlockType lock a feature (UIManager.SystemType, ids 2..18) while the role's level
-    // is below its row's OpenCross, and show UnlockDesc; the locked and unlocked paths run in Jobs9Tests (dismantle at 6, suit page at 50).
+    // is below its row's OpenCross, and show UnlockDesc; the locked and unlocked paths run in RolePageTests (dismantle at 6, suit page at 50).
     [Fact]
     public void EverySystemTypeHasAnUnlockRowThatStatesItsLevel()
     {

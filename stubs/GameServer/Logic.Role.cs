@@ -1,4 +1,4 @@
-// Stand-in for the game's logic server, the role page (issue 9): the bag (equip, use, sell), bulk sell and the
+// Stand-in for the game's logic server, the role page: the bag (equip, use, sell), bulk sell and the
 // auto-recycle settings, dismantling, worn gear and its attributes, special rings and skills. The state is the role's
 // own AccountInfo (Package, Equip, SkillList, OnPosSkill, PosIndexNumber, Settings, the double-exp and month-card times).
 using System;

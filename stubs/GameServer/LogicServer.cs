@@ -1,6 +1,6 @@
 // Stand-in for the game's logic server: answers each LogicSer request with its response type from the plain
 // in-memory state of the player's role. One method per MsgId, registered in the table of the constructor;
-// each page's handlers are added there (and in their own file of this partial class) with that page's issue.
+// each page's handlers are added there (and in their own file of this partial class), page by page.
 using System;
 using System.Collections.Generic;
 using LogicSer;

@@ -1,10 +1,10 @@
 using System.Linq;
 using Xunit;
 
-// Issue 8: the idle battle and potions, maps and towns (shop, mail, storage, blacksmith, refiner), red packet, rename,
+// The idle battle and potions, maps and towns (shop, mail, storage, blacksmith, refiner), red packet, rename,
 // the main menu and the server broadcast — each through the player's start, with the GameServer stand-in.
 [Collection("GameServer")]
-public class Jobs8Tests
+public class BattleAndTownTests
 {
     const string Root = "Canvas/UIManager/root(Clone)";
     const string Battle = Root + "/uiGroup/battlePage(Clone)/battle";

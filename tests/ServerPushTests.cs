@@ -3,10 +3,10 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
-// Issue 19: the jobs the server pushes — the anti-AFK question of the idle battle, PK in a multiplayer instance — each
+// The jobs the server pushes — the anti-AFK question of the idle battle, PK in a multiplayer instance — each
 // through the player's start, with the GameServer stand-in.
 [Collection("GameServer")]
-public class Jobs19Tests
+public class ServerPushTests
 {
     const string Root = "Canvas/UIManager/root(Clone)";
     const string Question = Root + "/question";

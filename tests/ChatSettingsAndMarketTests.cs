@@ -4,10 +4,10 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 12: chat, settings, CD key, ad speed-ups, the 元宝 spending-reward page, the trade market, special combine
-// (jobs.md rows 11, 46–49, 51, 52).
+// Chat, settings, CD key, ad speed-ups, the 元宝 spending-reward page, the trade market, special combine
+//.
 [Collection("GameServer")]
-public class Jobs12Tests
+public class ChatSettingsAndMarketTests
 {
     const string Root = "Canvas/UIManager/root(Clone)";
     const string Option = "Canvas/UIManager/option(Clone)";
@@ -55,7 +55,7 @@ public class Jobs12Tests
     public void ChatOnGuildWorldAndSystemChannels()
     {
         string gp = Root + "/uiGroup/GamePlay(Clone)", guild = gp + "/pageBg/pageContent/guild/guildList/tips", lines = Chat + "/chatList/Viewport/Content";
-        // level 42 unlocks 聊天 and 行会; a guild costs 沃玛号角*1 金币*100W (as in Jobs11Tests)
+        // level 42 unlocks 聊天 and 行会; a guild costs 沃玛号角*1 金币*100W (as in GuildTests)
         string output = Play(new[] { "NewRoleLevel=42", "NewRoleItems=487#2,1#1000000" }, null, "c1", new[] {
             "click " + Root + "/stateUI/bottomUI/missionBtn", "wait 1", "click " + Tabs + "#7", "wait 1", "type " + guild + "/input 沙城霸主",
             "click " + guild + "/btn", "click " + Tip + "/yesBtn", "wait 1", "click " + Root + "/stateUI/bottomUI/battleBtn",

@@ -3,12 +3,12 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 9: the role page — bag, bulk sell and auto-recycle, dismantle, worn gear and stats, special rings, skills (jobs.md rows 20–25).
+// The role page — bag, bulk sell and auto-recycle, dismantle, worn gear and stats, special rings, skills.
 // A new role's bag (GameServer Logic.Role.cs), equip tab in ItemPoint order: row_0 新手靴子, 新手腰带, 布衣项链, 特戒·麻痹, 新手戒指 ×2,
 // 新手手镯 ×2; row_1 布衣头盔, 新手头盔, 精良武器 (4 stars), 布衣战衣(男), 精良战衣(男) (4 stars); item tab: 经验宝珠 ×49,
 // 双倍经验卷 ×2, 技能书页, 魔法药(小量), 金创药(小量) ×20. Worn: 新手武器, 新手战衣(男).
 [Collection("GameServer")]
-public class Jobs9Tests
+public class RolePageTests
 {
     const string Root = "Canvas/UIManager/root(Clone)";
     const string RoleBtn = "click " + Root + "/stateUI/bottomUI/roleBtn";

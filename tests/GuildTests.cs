@@ -3,10 +3,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 
-// Issue 11: guilds — browse, apply and create; the guild home (bulletin, minimum level, daily reward, leave); applications
+// Guilds — browse, apply and create; the guild home (bulletin, minimum level, daily reward, leave); applications
 // and members; the siege sign-up and the sneak attack — each through the player's start, with the GameServer stand-in.
 [Collection("GameServer")]
-public class Jobs11Tests
+public class GuildTests
 {
     const string GamePlay = "Canvas/UIManager/root(Clone)/uiGroup/GamePlay(Clone)";
     const string Guild = GamePlay + "/pageBg/pageContent/guild";

@@ -2,12 +2,12 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 10: the jobs of the GamePlay page (sign-in, seven days, achievements, compendium, equipment collection, tasks,
+// The jobs of the GamePlay page (sign-in, seven days, achievements, compendium, equipment collection, tasks,
 // lottery, instances and mining, PK target, world boss, rebirth, strengthen, practice, tower) and the leaderboards —
 // each through the player's start, with the GameServer stand-in. The role starts at level 63 (every system unlocked)
 // with the goods its pages spend.
 [Collection("GameServer")]
-public class Jobs10Tests
+public class GamePlayPageTests
 {
     const string Root = "Canvas/UIManager/root(Clone)";
     const string Play = Root + "/uiGroup/GamePlay(Clone)";

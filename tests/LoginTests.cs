@@ -2,9 +2,9 @@ using System.Diagnostics;
 using System.Linq;
 using Xunit;
 
-// Issue 7: log in, register, change password, bulletin, choose a server, enter the game, create a role (jobs.md rows 1–7).
+// Log in, register, change password, bulletin, choose a server, enter the game, create a role.
 [Collection("GameServer")]
-public class Jobs7Tests
+public class LoginTests
 {
     const string Login = Programs.LoginPage;
     const string Tip = "Canvas/UIManager/tipPage(Clone)/window";
