@@ -27,9 +27,9 @@ public class SevenDayPage : MonoBehaviour
 
                 Utils.Find<Text>(child, "day").text = $"第{cnf.Id}天";
                 GameObject takeObj = child.Find("take").gameObject;
-                bool bb = ServerData.GetRoleData().SevenDayTaked.Contains(cnf.Id);
-                takeObj.SetActive(bb);
-                if (!bb)
+                bool taken = ServerData.GetRoleData().SevenDayTaked.Contains(cnf.Id);
+                takeObj.SetActive(taken);
+                if (!taken)
                 {
                     Utils.Btn(child, () =>
                       {

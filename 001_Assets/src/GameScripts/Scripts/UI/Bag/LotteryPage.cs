@@ -51,10 +51,10 @@ public class LotteryPage : MonoBehaviour
         Dictionary<int, int> map = new Dictionary<int, int>();
         for (int i = 0; i < modelList.Count; i++)
         {
-            var xx = modelList[i];
-            if (xx.Group <= 4)
+            var lottery = modelList[i];
+            if (lottery.Group <= 4)
             {
-                int.TryParse(xx.Item.Split('#')[0], out var Id);
+                int.TryParse(lottery.Item.Split('#')[0], out var Id);
                 map[Id] = 1;
             }
         }
@@ -161,10 +161,10 @@ public class LotteryPage : MonoBehaviour
         Dictionary<int, int> map = new Dictionary<int, int>();
         for (int i = 0; i < modelList.Count; i++)
         {
-            var xx = modelList[i];
-            if (xx.Group > 4)
+            var lottery = modelList[i];
+            if (lottery.Group > 4)
             {
-                int.TryParse(xx.Item.Split('#')[0], out var Id);
+                int.TryParse(lottery.Item.Split('#')[0], out var Id);
                 map[Id] = 1;
             }
         }
