@@ -143,6 +143,7 @@ public class Strengthen : MonoBehaviour
         var cfg =
             ConfigManager.GetConfigById<EquipStrengthUp>(transform.Find("imgSlot").GetChild(0).GetComponent<ItemSlot>()
                 .GetItem().Level + 1);
+        if (cfg == null) return;
         var needItem = new List<Item>();
         foreach (var item in cfg.NeedItem)
         {
