@@ -4,8 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Chat, settings, CD key, ad speed-ups, the 元宝 spending-reward page, the trade market, special combine
-//.
+// Chat, settings, CD key, ad speed-ups, the 元宝 spending-reward page, the trade market, special combine.
 [Collection("GameServer")]
 public class ChatSettingsAndMarketTests
 {
