@@ -37,6 +37,15 @@ public class ConfigTableTests
         Assert.Null(99999.GetConfigById<Item>());
     }
 
+    // StrengthEquip shows, and the server takes, the next slot level's NeedGold (StrengthenEquipmentSlot runs level 1):
+    // each level costs more than the one before, to the top
+    [Fact]
+    public void EachSlotLevelCostsMoreGoldThanTheOneBefore()
+    {
+        for (int lv = 2; lv.GetConfigById<EquipSlotStrength>() != null; lv++)
+            Assert.True(lv.GetConfigById<EquipSlotStrength>().NeedGold > (lv - 1).GetConfigById<EquipSlotStrength>().NeedGold, "level " + lv);
+    }
+
     // UIManager.CheckUnlockSystem / CheckUnlockType lock a feature (UIManager.SystemType, ids 2..18) while the role's level
     // is below its row's OpenCross, and show UnlockDesc; the locked and unlocked paths run in RolePageTests (dismantle at 6, suit page at 50).
     [Fact]
