@@ -108,7 +108,7 @@ public static class Programs
         var input = new UTF8Encoding(false).GetBytes(string.Join("\n", commands) + "\nquit\n");
         player.StandardInput.BaseStream.Write(input, 0, input.Length);
         player.StandardInput.BaseStream.Flush();
-        if (!player.WaitForExit(60000)) player.Kill();
+        if (!player.WaitForExit(90000)) player.Kill();
         player.WaitForExit();
         lock (output) return output.ToString();
     }

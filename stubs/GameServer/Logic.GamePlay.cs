@@ -395,14 +395,14 @@ namespace GameServer
             };
         }
 
-        private static SpawnRole Spawn(Role role, int x, int y)
+        private SpawnRole Spawn(Role role, int x, int y)
         {
             var f = Fighter(role);
             return new SpawnRole()
             {
                 Uid = role.Info.UUID, Hp = f.Hpmax, MaxHp = f.Hpmax, Mp = f.Mpmax, MaxMp = f.Mpmax, CampType = (CampType)role.Info.GuildId,
                 Location = new Position() { X = x, Y = y },
-                BattleKind = new RoleBaseInfo() { RoleKind = RoleKind.RoleTypePerson, RoleName = role.Info.Name, GuildId = role.Info.GuildId, GuildName = role.Info.GuildName, Red = role.Info.PkPint >= 200 },
+                BattleKind = new RoleBaseInfo() { RoleKind = RoleKind.RoleTypePerson, RoleName = role.Info.Name, GuildId = role.Info.GuildId, GuildName = role.Info.GuildName, Red = role.Info.PkPint >= (world.Settings.TryGetValue("RedPkPoint", out string red) ? int.Parse(red) : 200) },
             };
         }
 

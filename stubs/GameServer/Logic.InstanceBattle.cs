@@ -110,7 +110,7 @@ namespace GameServer
                 r.Battle.Session.Send(MsgId.BattleDataNotify, new BattleDataNotify() { BattleTp = BattleType.InstanceBattle, Data = data });
         }
 
-        // a player killed by another: the notices of both and the killer's PK points, 100 a kill (200 and more is 红名)
+        // a player killed by another: the notices of both and the killer's PK points, 100 a kill (200 and more, or the setting RedPkPoint in tests, is 红名)
         private void Killed(Role killer, Role dead)
         {
             killer.Info.PkPint += 100;

@@ -173,8 +173,8 @@ public class GamePlay : MonoBehaviour
                                 battle.lastSelectRole = role;
                                 ExtentOfTips.Fly("已自动攻击"+kind.RoleName);
                             });
+                        return;
                     }
-                    return;
                 }
                 if(atkType == 3)
                 { 
