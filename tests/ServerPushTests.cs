@@ -34,7 +34,7 @@ public class ServerPushTests
     }
 
     // a role at level 40 that creates the guild NAME and enters line 1 of 红名村 (a PK map without monsters) from 多人副本
-    // WAIT seconds later; the killer first wears the 神兵·开天 it was given and enters after the victim
+    // WAIT seconds later (the killer 5, to enter after the victim); the killer first wears the 神兵·开天 it was given
     static string[] ToPkLine(string account, string guild, bool killer, int wait = 1)
     {
         string slot = Root + "/uiGroup/rolePage(Clone)/page/package/ItemContent/Viewport/Content/row_1/2/itemSlot(Clone)";
@@ -42,7 +42,7 @@ public class ServerPushTests
             "click Canvas/UIManager/itemShow(Clone)/view/Viewport/Content/cell/btnGroup/btn(Clone)", "wait 0.5" };
         return Programs.EnterGame(account).Concat(killer ? wear : new string[0]).Concat(new[] { "click " + Root + "/stateUI/bottomUI/missionBtn",
             "wait 1", "click " + Content + "btn(Clone)#7", "wait 1", "type " + Page + "/guild/guildList/tips/input " + guild,
-            "click " + Page + "/guild/guildList/tips/btn", "click Canvas/UIManager/tipPage(Clone)/window/yesBtn", "wait " + (killer ? 5 : wait),
+            "click " + Page + "/guild/guildList/tips/btn", "click Canvas/UIManager/tipPage(Clone)/window/yesBtn", "wait " + wait,
             "click " + Content + "btn(Clone)#5", "wait 0.5", "click " + Page + "/instancePage/page/view/Content/row(Clone)#20/btn", "wait 0.3",
             "click " + Page + "/instancePage/childPage/view/Content/row/btn", "wait 1.5" }).ToArray();
     }
@@ -59,7 +59,7 @@ public class ServerPushTests
             var third = Task.Run(() => Programs.RunPlayer(ToPkLine("kc", "丙会", false, 24).Concat(new[] { "click " + Play + "/instanceBattlePage/btnList/btn2",
                 "wait 6", "show Canvas" }).ToArray()));
             await Task.Delay(2000);
-            string killer = Programs.RunPlayer(ToPkLine("ka", "甲会", true).Concat(new[] { "click " + Play + "/instanceBattlePage/battle/rolePool/role(Clone)#1",
+            string killer = Programs.RunPlayer(ToPkLine("ka", "甲会", true, 5).Concat(new[] { "click " + Play + "/instanceBattlePage/battle/rolePool/role(Clone)#1",
                 "wait 0.3", "show Canvas/floatMsg(Clone)/Text", "wait 13", "show Canvas/UIManager", "show " + Root + "/stateUI/topUI/name", "wait 12" }).ToArray());
             string dead = await victim;
             Assert.Contains("floatMsg(Clone)/Text [active] 目标选取成功", killer);
